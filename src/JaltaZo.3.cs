@@ -41,14 +41,14 @@ namespace JaltaZo
                 }
                 string PDAPathDevice = PDAPath[1];
                 // The trailing separator lets the file names below be appended directly.
-                PCDevicePath = PCDevicePath + "\\";
+                PCDevicePath = PCDevicePath + Path.DirectorySeparatorChar;
                 List<object> pars = null;
 
                 // FileTypeCheck is false while the folder radio button is selected, and true for
                 // single files.
                 if (!this.FileTypeCheck) //폴더일떄
                 {
-                    PCDevicePath = PCDevicePath + PDAItem + "\\";
+                    PCDevicePath = PCDevicePath + PDAItem + Path.DirectorySeparatorChar;
                     if (Directory.Exists(PCDevicePath))
                     {
                         string[] arrayPath = Directory.GetFiles(PCDevicePath);

@@ -693,8 +693,8 @@ namespace JaltaZo
         }
          
         /// <summary>
-        /// Returns [folder including the last '\', name]. With no '\', LastIndexOf gives -1, so the
-        /// result is ["", value].
+        /// Returns [folder including the last '\' or '/', name]. With neither, LastIndexOfAny gives -1, so
+        /// the result is ["", value].
         /// </summary>
         private string[] GetFileDirAndName(string value)
         {
@@ -702,7 +702,7 @@ namespace JaltaZo
 
             string[] getfilePath = new string[2];
 
-            int temp = value.LastIndexOf("\\");
+            int temp = value.LastIndexOfAny(new char[] { '\\', '/' });
             getfilePath[0] = value.Substring(0, temp + 1);
             getfilePath[1] = value.Substring(temp + 1, value.Length - temp - 1);
 
@@ -1008,7 +1008,7 @@ namespace JaltaZo
                 else
                 {
                     string PCPath = this.FilePath.Text;
-                    PCPath = PCPath + "\\" + PDAItem;
+                    PCPath = PCPath + Path.DirectorySeparatorChar + PDAItem;
                     if (Directory.Exists(PCPath))
                     {
                         DialogResult result = MessageBox.Show("동일 명의 프로젝트가 있습니다. 삭제 후 다시 다운로드 하시겠습니까?", "프로젝트 삭제",

@@ -27,7 +27,7 @@ namespace JaltaZo
             string PCPath = this.FilePath.Text;
             // Example: FilePath "D:\out" and project "P1" give "D:\out\P1\". PDAPC_Click has
             // already created this folder.
-            string RealPCPath = PCPath + "\\" + PDAItem + "\\";
+            string RealPCPath = PCPath + Path.DirectorySeparatorChar + PDAItem + Path.DirectorySeparatorChar;
             // When the drawing view is on, nothing is downloaded, but the KML step, the completion
             // message and the list refresh below still run.
             if (MapViewCheck)
@@ -270,7 +270,7 @@ namespace JaltaZo
             this.progressBar1.Value += 50;
             string PDAItem = this.PDAList.SelectedItem.ToString();
             string PCPath = this.FilePath.Text;
-            string RealPCPath = PCPath + "\\" + PDAItem + "\\";
+            string RealPCPath = PCPath + Path.DirectorySeparatorChar + PDAItem + Path.DirectorySeparatorChar;
             // The dialog returns the parameters in this order: [0] the label text height, [1] the
             // selected field names as a string array.
             List<object> pars = null;
