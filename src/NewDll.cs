@@ -78,7 +78,7 @@ namespace JaltaZo
         /// <param name="nFieldCount">: 레이블 필드 갯수</param>
         /// <returns>리턴값</returns>
         [DllImport("HiMapConvertDll_2.dll")]
-        public static extern bool ListShpFieldName(StringBuilder pShpLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
+        public static extern bool ListShpFieldName([In] StringBuilder pShpLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
 
         /// <summary>
         /// Ksp 레이어의 필드 이름 받아오는 함수
@@ -88,7 +88,7 @@ namespace JaltaZo
         /// <param name="nFieldCount">: 레이블 필드 갯수</param>
         /// <returns>리턴값</returns>
         [DllImport("HiMapConvertDll_2.dll")]
-        public static extern bool ListKspFieldName(StringBuilder pKspLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
+        public static extern bool ListKspFieldName([In] StringBuilder pKspLayerName, StringBuilder pszLabelFiled, ref int nFieldCount);
 
         /// <summary>
         /// Shp 를 Kml 로 변환하는 함수

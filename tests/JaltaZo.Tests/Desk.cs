@@ -4,7 +4,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -79,6 +81,28 @@ namespace JaltaZo.Tests
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
+        }
+
+        [DllImport("HiMapConvertDll_2.dll")]
+        private static extern bool ConvertDxfToKsp(StringBuilder dxf, StringBuilder gsf, int blockLayerCount);
+        [DllImport("HiMapConvertDll_2.dll")]
+        public static extern bool ConvertKspToShp(StringBuilder gsf, StringBuilder shp);
+
+        /// <summary>
+        /// Writes a layer with the converter's own entries: the DXF entities (group codes and values, one a line)
+        /// become the converter's set of one kind (point, polyline, polygon), moved to target's name: a .shp
+        /// target gets the shapefile, a .gsf target the device's set.
+        /// </summary>
+        public static void Layer(string kind, string target, params string[] entities)
+        {
+            string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            File.WriteAllText(temp + ".dxf", "0\nSECTION\n2\nENTITIES\n" + string.Concat(entities.Select(e => e + "\n")) + "0\nENDSEC\n0\nEOF\n");
+            Assert.True(ConvertDxfToKsp(new StringBuilder(temp + ".dxf"), new StringBuilder(temp + ".gsf"), 3));
+            string set = temp + "-" + kind, to = Path.ChangeExtension(target, null);
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            if (target.EndsWith(".shp")) Assert.True(ConvertKspToShp(new StringBuilder(set + ".gsf"), new StringBuilder(target)));
+            else foreach (string ext in new[] { ".gsf", ".KDB", ".KPI" }) File.Move(set + ext, to + ext);
+            foreach (string file in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(temp) + "*")) File.Delete(file);
         }
 
         /// <summary>Creates the main window and shows it, as Program does.</summary>
