@@ -14,8 +14,8 @@ namespace JaltaZo
         /// <summary>
         /// Converts the selected PC items and copies them into a device folder under PathDevice. In
         /// folder mode, each selected folder becomes a device folder of the same name. In file
-        /// mode, files go into a folder named after the last part of FilePath. This runs on the
-        /// PDAUp thread started by PCPDA_Click.
+        /// mode, files go into a folder named after the last part of FilePath. The PDAUp thread
+        /// started by PCPDA_Click runs this on the UI thread through invoke_PDAUpload.
         /// </summary>
         public void SendToPDA_GSF()
         {
@@ -862,8 +862,13 @@ namespace JaltaZo
                     }
                     else if (ShpName[1].IndexOf(".gsf") > -1 || ShpName[1].IndexOf(".GSF") > -1)//gsf업로드
                     {
-                        // For a .gsf upload in file mode, no device folder is created first. The
-                        // copy relies on the folder already existing.
+                        try
+                        {
+                            this.rapi.CreateDeviceDirectory(this.PathDevice + PDAPathDevice);
+                        }
+                        catch
+                        {
+                        }
                         string[] ShpTime = ShpName[1].Split('.');
                         #region gsf업로드
                         try
@@ -1211,8 +1216,8 @@ namespace JaltaZo
             }
             try
             {
-                // PDAUp is the thread running this method, so aborting it ends execution here.
-                // PDAListRefresh below then does not run.
+                // PDAUp is the thread waiting on this invoke. Ending it leaves PDAListRefresh below to
+                // show the new drawing folders.
                 PDAUp.Abort();
             }
             catch

@@ -1223,12 +1223,12 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
 
         #region 원하는 형태로 장비 내보내기
         /// <summary>
-        /// The upload runs on its own thread, so the window keeps repainting during long copies.
+        /// The PDAUp thread hands the upload to the UI thread through invoke_PDAUpload, as the download does.
         /// </summary>
         private void PCPDA_Click(object sender, EventArgs e)
         {
             PDAUp = new System.Threading.Thread(
-                          new System.Threading.ThreadStart(this.SendToPDA_GSF));
+                          new System.Threading.ThreadStart(this.invoke_PDAUpload));
 
             PDAUp.Start();
         }
