@@ -86,7 +86,7 @@ namespace JaltaZo.Tests
         [DllImport("HiMapConvertDll_2.dll")]
         private static extern bool ConvertDxfToKsp(StringBuilder dxf, StringBuilder gsf, int blockLayerCount);
         [DllImport("HiMapConvertDll_2.dll")]
-        public static extern bool ConvertKspToShp(StringBuilder gsf, StringBuilder shp);
+        private static extern bool ConvertKspToShp(StringBuilder gsf, StringBuilder shp);
 
         /// <summary>
         /// Writes a layer with the converter's own entries: the DXF entities (group codes and values, one a line)

@@ -21,6 +21,22 @@ namespace JaltaZo.Tests
         }
 
         [Fact]
+        public void StartMarksACardWhenNoneIsMarkedAndMyDocumentsComesFirst()
+        {
+            Desk.Run(d =>
+            {
+                Directory.Delete(d.Device + "/Storage Card", true);
+                Directory.CreateDirectory(d.Device + "/SD Card");
+                d.Start();
+                Assert.Equal(@"\SD Card\\", d.Form.PathDevice);
+                Assert.Equal(File.ReadAllText(@"C:\Program Files\dalneRex Office\geoSystem"), File.ReadAllText(d.Device + "/SD Card/geoSystem"));
+
+                Desk.Write(d.Device + "/My Documents/geoSystem", "");
+                Assert.Equal(@"\My Documents\\", d.Form.DeviceSave());
+            });
+        }
+
+        [Fact]
         public void StartWithoutDeviceTellsAndClosesTheWindow()
         {
             Desk.Run(d =>
