@@ -141,6 +141,14 @@ int ConvertDxfToKsp(const char *dxf, const char *gsf, int blockLayerCount)
         snprintf(path, sizeof path, "%s%s.gsf", base, kinds[i]);
         out[i].shp = SHPCreateLL(path, types[i], &ksp_hooks);
         out[i].dbf = DBFCreateLL(path, NULL, &ksp_hooks);
+        if (!out[i].shp || !out[i].dbf) {
+            for (; i >= 0; i--) {
+                if (out[i].shp) SHPClose(out[i].shp);
+                if (out[i].dbf) DBFClose(out[i].dbf);
+            }
+            fclose(in);
+            return 0;
+        }
         DBFAddField(out[i].dbf, "LAYER", FTString, 254, 0);
     }
     while (fgets(code, sizeof code, in) && fgets(value, sizeof value, in)) {
