@@ -106,12 +106,23 @@ namespace JaltaZo.Tests
         }
 
         /// <summary>Creates the main window and shows it, as Program does.</summary>
-        public JaltaZo Start()
+        public void Start()
         {
             Form = new JaltaZo();
             Form.Show();
             Pump(300);
-            return Form;
+        }
+
+        /// <summary>The items of one of the window's lists, as shown.</summary>
+        public string[] Items(string list)
+        {
+            return Get<ListBox>(list).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        /// <summary>The names of the files in a folder, in ordinal order.</summary>
+        public static string[] Files(string folder)
+        {
+            return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
         }
 
         public T Get<T>(string name)

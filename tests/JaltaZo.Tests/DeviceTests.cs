@@ -7,11 +7,6 @@ namespace JaltaZo.Tests
 {
     public class DeviceTests
     {
-        private static string[] Items(ListBox list)
-        {
-            return list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         [Fact]
         public void RefreshListsAProjectAddedOnTheDevice()
         {
@@ -20,7 +15,7 @@ namespace JaltaZo.Tests
                 d.Start();
                 Desk.Write(d.Device + "/My Documents/My Project/C.gsp", "");
                 d.Click("Refresh");
-                Assert.Equal(new[] { "A", "B", "C" }, Items(d.Get<ListBox>("PDAList")));
+                Assert.Equal(new[] { "A", "B", "C" }, d.Items("PDAList"));
             });
         }
 
@@ -37,10 +32,10 @@ namespace JaltaZo.Tests
                 d.Form.PCPath = d.Pc;
                 d.Get<TextBox>("FilePath").Text = d.Pc;
                 d.Form.PCListRefresh(d.Form.PCPath);
-                Assert.Equal(new[] { "site1" }, Items(d.Get<ListBox>("PCList")));
+                Assert.Equal(new[] { "site1" }, d.Items("PCList"));
 
                 d.Get<RadioButton>("FileUP").Checked = true;
-                Assert.Equal(new[] { "a.shp", "b.dxf", "c.jpg", "d.png", "e.bmp", "f.tif", "g.kvr", "h.gsf" }, Items(d.Get<ListBox>("PCList")).OrderBy(n => n));
+                Assert.Equal(new[] { "a.shp", "b.dxf", "c.jpg", "d.png", "e.bmp", "f.tif", "g.kvr", "h.gsf" }, d.Items("PCList").OrderBy(n => n));
             });
         }
 
@@ -53,13 +48,13 @@ namespace JaltaZo.Tests
                 d.Start();
                 CheckBox mapView = d.Get<CheckBox>("MapView");
                 mapView.Checked = true;
-                Assert.Equal(new[] { "Drawing1" }, Items(d.Get<ListBox>("PDAList")));
+                Assert.Equal(new[] { "Drawing1" }, d.Items("PDAList"));
                 Assert.True(d.Get<Button>("PCPDA").Enabled);
                 Assert.False(d.Get<Button>("PDAPC").Enabled);
                 Assert.Equal("도면 삭제", d.Get<Button>("DeleteProject").Text);
 
                 mapView.Checked = false;
-                Assert.Equal(new[] { "A", "B" }, Items(d.Get<ListBox>("PDAList")));
+                Assert.Equal(new[] { "A", "B" }, d.Items("PDAList"));
                 Assert.False(d.Get<Button>("PCPDA").Enabled);
                 Assert.True(d.Get<Button>("PDAPC").Enabled);
                 Assert.Equal("프로젝트 삭제", d.Get<Button>("DeleteProject").Text);
@@ -94,8 +89,8 @@ namespace JaltaZo.Tests
                 d.Click("DeleteProject");
                 Assert.Equal("삭제 완료", d.Messages.Last());
                 Assert.Equal(new[] { "B.gsp", "B_point.dbf", "B_point.shp", "B_point.shx" },
-                    Directory.GetFiles(project).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal));
-                Assert.Equal(new[] { "B" }, Items(list));
+                    Desk.Files(project));
+                Assert.Equal(new[] { "B" }, d.Items("PDAList"));
             });
         }
 
@@ -116,7 +111,7 @@ namespace JaltaZo.Tests
                 d.Click("DeleteProject");
                 Assert.Equal("삭제 완료", d.Messages.Last());
                 Assert.False(Directory.Exists(d.Device + "/Storage Card/Drawing1"));
-                Assert.Empty(Items(d.Get<ListBox>("PDAList")));
+                Assert.Empty(d.Items("PDAList"));
             });
         }
 
@@ -130,13 +125,13 @@ namespace JaltaZo.Tests
                 d.WaitForMessage("장비 연결이 해제 되었습니다. 연결 후 다시 진행해 주세요");
                 d.Pump(500);
                 Assert.Single(d.Messages);
-                Assert.Empty(Items(d.Get<ListBox>("PDAList")));
+                Assert.Empty(d.Items("PDAList"));
                 Assert.All(new[] { "Refresh", "DeleteProject", "PCPDA", "PDAPC" }, b => Assert.False(d.Get<Button>(b).Enabled));
                 Assert.False(d.Get<CheckBox>("MapView").Enabled);
 
                 Directory.Move(d.Device + ".away", d.Device);
                 d.WaitForMessage("장비가 연결 되었습니다.");
-                Assert.Equal(new[] { "A", "B" }, Items(d.Get<ListBox>("PDAList")));
+                Assert.Equal(new[] { "A", "B" }, d.Items("PDAList"));
                 Assert.True(d.Get<Button>("PDAPC").Enabled);
                 Assert.False(d.Get<Button>("PCPDA").Enabled);
                 Assert.True(d.Get<Button>("DeleteProject").Enabled);

@@ -32,11 +32,6 @@ namespace JaltaZo.Tests
             d.Click("PDAPC");
         }
 
-        private static string[] Files(string folder)
-        {
-            return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n, System.StringComparer.Ordinal).ToArray();
-        }
-
         [Fact]
         public void DownloadAsShpCopiesConvertsAndWritesOneKml()
         {
@@ -48,7 +43,7 @@ namespace JaltaZo.Tests
                 Download(d);
                 d.WaitForMessage("다운로드 완료");
                 string pc = d.Pc + "/P/";
-                Assert.Subset(new HashSet<string>(Files(pc)), new HashSet<string> { "P.gsp", "photo.jpg", "P_point.shp", "P_point.shx", "P_point.dbf",
+                Assert.Subset(new HashSet<string>(Desk.Files(pc)), new HashSet<string> { "P.gsp", "photo.jpg", "P_point.shp", "P_point.shx", "P_point.dbf",
                     "P_polyline.shp", "P_polyline.shx", "P_polyline.dbf", "P_polygon.shp", "P_polygon.shx", "P_polygon.dbf", "P.kml" });
                 Assert.Equal(File.ReadAllBytes(d.Device + "/My Documents/My Project/P_polygon.gsf"), File.ReadAllBytes(pc + "P_polygon.shp"));
                 string kml = File.ReadAllText(pc + "P.kml");
@@ -56,7 +51,7 @@ namespace JaltaZo.Tests
                 Assert.Equal(3, Regex.Matches(kml, "<Placemark>").Count);
                 Assert.Contains("<coordinates>3,4</coordinates>", kml);
                 Assert.Contains("<LineString><coordinates>0,0 5,5</coordinates></LineString>", kml);
-                Assert.Equal(new[] { "P" }, d.Get<ListBox>("PCList").Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Equal(new[] { "P" }, d.Items("PCList"));
             });
         }
 
@@ -75,13 +70,13 @@ namespace JaltaZo.Tests
                 Desk.Write(d.Pc + "/P/old.txt", "old");
                 d.Reply = DialogResult.No;
                 Download(d);
-                Assert.Equal(new[] { "old.txt" }, Files(d.Pc + "/P"));
+                Assert.Equal(new[] { "old.txt" }, Desk.Files(d.Pc + "/P"));
 
                 d.Reply = DialogResult.Yes;
                 Download(d);
                 d.WaitForMessage("다운로드 완료");
-                Assert.DoesNotContain("old.txt", Files(d.Pc + "/P"));
-                Assert.Contains("P.kml", Files(d.Pc + "/P"));
+                Assert.DoesNotContain("old.txt", Desk.Files(d.Pc + "/P"));
+                Assert.Contains("P.kml", Desk.Files(d.Pc + "/P"));
             });
         }
 
@@ -109,7 +104,7 @@ namespace JaltaZo.Tests
                 d.WaitForMessage("다운로드 완료");
                 Assert.Equal(new[] { "도형 종류 : 점(point) LAYER", "도형 종류 : 선(polyline) LAYER", "도형 종류 : 면(polygon) LAYER" }, shown);
                 string pc = d.Pc + "/P/";
-                Assert.Equal(new[] { "P.gsp", "P_point.dxf", "P_polygon.dxf", "P_polyline.dxf", "photo.jpg" }, Files(pc));
+                Assert.Equal(new[] { "P.gsp", "P_point.dxf", "P_polygon.dxf", "P_polyline.dxf", "photo.jpg" }, Desk.Files(pc));
                 string point = File.ReadAllText(pc + "P_point.dxf");
                 Assert.StartsWith("0\nSECTION\n2\nENTITIES\n", point);
                 Assert.EndsWith("0\nENDSEC\n0\nEOF\n", point);

@@ -13,7 +13,7 @@ namespace JaltaZo.Tests
             Desk.Run(d =>
             {
                 d.Start();
-                Assert.Equal(new[] { "A", "B" }, d.Get<ListBox>("PDAList").Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Equal(new[] { "A", "B" }, d.Items("PDAList"));
                 Assert.Equal(@"\Storage Card\\", d.Form.PathDevice);
                 Assert.True(d.Form.CheckDevice);
                 Assert.Empty(d.Messages);

@@ -72,7 +72,7 @@ namespace JaltaZo.Tests
                 Assert.Equal("KVR 100 200 300 50 e.jpg", Header(device + "e.kvr"));
                 Assert.EndsWith("\njpeg", File.ReadAllText(device + "e.kvr"));
                 Assert.Equal("KVR 1 2 3 4 f.tif", Header(device + "f.kvr"));
-                Assert.Contains("site1", d.Get<ListBox>("PDAList").Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Contains("site1", d.Items("PDAList"));
 
                 d.Get<ListBox>("PCList").SelectedItem = "site1";
                 d.Click("PCPDA");
@@ -100,7 +100,7 @@ namespace JaltaZo.Tests
                 Assert.Equal("장비로 업로드 완료", d.Messages.Last());
 
                 Assert.Equal(new[] { "a.KDB", "a.KPI", "a.gsf", "c.KDB", "c.KPI", "c.gsf", "e.kvr" },
-                    Directory.GetFiles(d.Device + "/Storage Card/site2").Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                    Desk.Files(d.Device + "/Storage Card/site2"));
                 Assert.Equal("KVR 100 200 300 50 e.jpg", Header(d.Device + "/Storage Card/site2/e.kvr"));
             });
         }
