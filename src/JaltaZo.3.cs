@@ -22,6 +22,8 @@ namespace JaltaZo
             int Count = 0;
             // This is never changed, so the step size below is recomputed for every file.
             int CountDividend = 0;
+            // Each upload starts from an empty bar.
+            progressBar1.Value = 0;
 
             for (int i = 0; i < this.PCList.SelectedItems.Count; i++)
             {

@@ -265,6 +265,8 @@ namespace JaltaZo
             // deleted once all layers are converted.
             List<string> DeleteFile = new List<string>();
             int count = 0;
+            // Each download starts from an empty bar.
+            this.progressBar1.Value = 0;
             // This starts at 50 because 200 more are shared among the entries, for a total of 250.
             // At the end the bar is set to 250 directly.
             this.progressBar1.Value += 50;

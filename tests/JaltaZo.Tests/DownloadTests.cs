@@ -117,22 +117,31 @@ namespace JaltaZo.Tests
         }
 
         [Fact]
-        public void CancelInDxfSettingEndsTheDownload()
+        public void CancelInDxfSettingEndsTheDownloadAndTheNextOneStillRuns()
         {
             Desk.Run(d =>
             {
                 MakeProject(d);
                 d.Start();
+                bool confirm = false;
                 d.Dialog = f =>
                 {
                     if (f is SelectType) ((RadioButton)f.Controls["DxfFileCheck"]).Checked = true;
-                    return f is SelectType;
+                    return f is SelectType || confirm;
                 };
+                for (int i = 1; i <= 5; i++)
+                {
+                    Download(d);
+                    d.WaitFor(() => d.Dialogs.OfType<DxfSetting>().Count() == i && d.Dialogs.All(f => !f.Visible), "DxfSetting to close");
+                    d.Pump(300);
+                    Assert.DoesNotContain("다운로드 완료", d.Messages);
+                    Assert.Empty(Directory.GetFiles(d.Pc + "/P", "*.dxf"));
+                }
+
+                confirm = true;
                 Download(d);
-                d.WaitFor(() => d.Dialogs.OfType<DxfSetting>().Any() && d.Dialogs.All(f => !f.Visible), "DxfSetting to close");
-                d.Pump(500);
-                Assert.DoesNotContain("다운로드 완료", d.Messages.Select(m => m.Trim()));
-                Assert.Empty(Directory.GetFiles(d.Pc + "/P", "*.dxf"));
+                d.WaitForMessage("다운로드 완료");
+                Assert.Equal(3, Directory.GetFiles(d.Pc + "/P", "*.dxf").Length);
             });
         }
     }

@@ -106,6 +106,27 @@ namespace JaltaZo.Tests
         }
 
         [Fact]
+        public void TwoFolderUploadsOfAJpgInARowBothComplete()
+        {
+            Desk.Run(d =>
+            {
+                Desk.Write(d.Pc + "/img1/a.jpg", "jpeg");
+                Desk.Write(d.Pc + "/img2/b.jpg", "jpeg");
+                DrawingMode(d, d.Pc);
+                d.Dialog = Corners;
+                ListBox list = d.Get<ListBox>("PCList");
+                foreach (string folder in new[] { "img1", "img2" })
+                {
+                    list.ClearSelected();
+                    list.SelectedItem = folder;
+                    d.Click("PCPDA");
+                    d.WaitFor(() => d.Messages.Count(m => m == "장비로 업로드 완료") == (folder == "img1" ? 1 : 2), folder + "'s upload");
+                    Assert.Contains(folder, d.Items("PDAList"));
+                }
+            });
+        }
+
+        [Fact]
         public void CancelInCoordinateSetEndsTheUpload()
         {
             Desk.Run(d =>
