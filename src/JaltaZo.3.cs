@@ -61,10 +61,11 @@ namespace JaltaZo
                             if (CountDividend == 0)
                             {
                                 int DirecFile = Directory.GetFiles(PCDevicePath).Length;
-                                // The 200 share of the bar is split among the files in the folder.
-                                // Example: 8 files give 25 each. An empty folder never reaches
-                                // this point, because the loop does not run.
-                                Count = 200 / DirecFile;
+                                // The 200 share of the bar is split among the selected folders,
+                                // then among the files in each folder. Example: one folder of 8
+                                // files gives 25 each, two such folders give 12 each. An empty
+                                // folder never reaches this point, because the loop does not run.
+                                Count = 200 / DirecFile / this.PCList.SelectedItems.Count;
                             }
                             string[] FileChange = GetFileDirAndName(single);
                             // The extension is tested by substring, so the branch order decides a

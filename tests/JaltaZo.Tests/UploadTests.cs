@@ -106,12 +106,14 @@ namespace JaltaZo.Tests
         }
 
         [Fact]
-        public void TwoFolderUploadsOfAJpgInARowBothComplete()
+        public void FolderUploadsOfAJpgInARowAndTogetherAllComplete()
         {
             Desk.Run(d =>
             {
                 Desk.Write(d.Pc + "/img1/a.jpg", "jpeg");
                 Desk.Write(d.Pc + "/img2/b.jpg", "jpeg");
+                Desk.Write(d.Pc + "/img3/c.jpg", "jpeg");
+                Desk.Write(d.Pc + "/img4/e.jpg", "jpeg");
                 DrawingMode(d, d.Pc);
                 d.Dialog = Corners;
                 ListBox list = d.Get<ListBox>("PCList");
@@ -123,6 +125,14 @@ namespace JaltaZo.Tests
                     d.WaitFor(() => d.Messages.Count(m => m == "장비로 업로드 완료") == (folder == "img1" ? 1 : 2), folder + "'s upload");
                     Assert.Contains(folder, d.Items("PDAList"));
                 }
+                list.ClearSelected();
+                foreach (string folder in new[] { "img3", "img4" }) list.SelectedItems.Add(folder);
+                d.Click("PCPDA");
+                d.WaitFor(() => d.Messages.Count(m => m == "장비로 업로드 완료") == 3, "the upload of img3 and img4 together");
+                Assert.Equal(new[] { "c.kvr" }, Desk.Files(d.Device + "/Storage Card/img3"));
+                Assert.Equal(new[] { "e.kvr" }, Desk.Files(d.Device + "/Storage Card/img4"));
+                Assert.Contains("img3", d.Items("PDAList"));
+                Assert.Contains("img4", d.Items("PDAList"));
             });
         }
 
