@@ -39,6 +39,7 @@ public class CRapi
     private const Int16 CREATE_ALWAYS = 2;
     private const Int16 OPEN_EXISTING = 3;
     private const Int16 OPEN_ALWAYS = 4;
+    private static readonly IntPtr INVALID_HANDLE_VALUE = new IntPtr(-1);
     #endregion
 
     #region API
@@ -132,9 +133,9 @@ public class CRapi
             }
             else if (WAIT_TIMEOUT == dwTime)
             {
-                // Returns before CeRapiUninit, so the session started by CeRapiInitEx stays open
-                // on this path.
+                // The session started by CeRapiInitEx is closed before giving up.
                 hr = ERROR_TIMEOUT;
+                CeRapiUninit();
                 return false;
             }
             else
@@ -142,6 +143,7 @@ public class CRapi
                 // Any other wait result is treated as a Win32 failure and the last error code is
                 // kept in hr.
                 hr = (UInt32)Marshal.GetLastWin32Error();
+                CeRapiUninit();
                 return false;
             }
         }
@@ -150,7 +152,7 @@ public class CRapi
         if (bUninit && FAILED(hr))
         {
             CeRapiUninit();
-            return true;
+            return false;
         }
         else if (bUninit && !FAILED(hr))
         {
@@ -167,7 +169,7 @@ public class CRapi
     public bool CeRunApplication(string AppName)
     {
         bool bResult = true;
-        CeRunApplication(AppName, null);
+        bResult = CeRunApplication(AppName, null);
         return bResult;
 
     }
@@ -179,7 +181,7 @@ public class CRapi
     /// <returns></returns>
     public bool CeRunApplication(string AppName, string CommandLine)
     {
-        bool bResult = true;
+        bool bResult = false;
         UInt32 dwRet = TryRapiConnect(5000);
         PROCESS_INFORMATION stInfo = new PROCESS_INFORMATION();
         if (SUCCEEDED(dwRet))
@@ -194,6 +196,7 @@ public class CRapi
                 // here.
                 CeCloseHandle(stInfo.hProcess);
                 CeCloseHandle(stInfo.hThread);
+                bResult = true;
             }
             else
             {
@@ -231,6 +234,9 @@ public class CRapi
             IntPtr hRemote = CeCreateFile(FileName, GENERIC_READ | GENERIC_WRITE, 0, 0, CREATE_NEW, FILE_ATTRIBUTE_NORMAL, 0);
             try
             {
+                // CREATE_NEW fails when the file exists on the device already.
+                if (hRemote == INVALID_HANDLE_VALUE)
+                    return bResult;
                 Byte[] data = new Byte[1024];
                 int bytesRead;
                 Boolean EndOfFile = false;
@@ -244,21 +250,22 @@ public class CRapi
                     else
                     {
                         int bytesWritten;
-                        // The return value and bytesWritten are not checked, so a failed write
-                        // does not change bResult.
-                        CeWriteFile(hRemote, data, bytesRead, out bytesWritten, 0);
+                        // A failed or short write, e.g. on a full device, ends the copy as a
+                        // failure.
+                        if (CeWriteFile(hRemote, data, bytesRead, out bytesWritten, 0) == 0 || bytesWritten != bytesRead)
+                            return bResult;
                     }
                 }
                 bResult = true;
             }
             finally
             {
-                // Runs even if reading throws, so the remote handle and the local stream are
-                // released before the exception leaves this method.
+                // Runs even if reading throws, so the remote handle, the local stream and the
+                // RAPI session are released before the exception leaves this method.
                 CeCloseHandle(hRemote);
                 streamReader.Close();
+                CeRapiUninit();
             }
-            CeRapiUninit();
         }
         return bResult;
     }

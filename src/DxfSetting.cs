@@ -39,6 +39,12 @@ namespace JaltaZo
 
         private void OK_btn_Click(object sender, EventArgs e)
         {
+            float height;
+            if (!float.TryParse(HeightText.Text, out height))
+            {
+                MessageBox.Show("글자 높이를 숫자로 입력해 주세요");
+                return;
+            }
             checkclose = true;
             this.Close();
         }

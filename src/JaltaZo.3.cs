@@ -68,9 +68,9 @@ namespace JaltaZo
                                 Count = 200 / DirecFile / this.PCList.SelectedItems.Count;
                             }
                             string[] FileChange = GetFileDirAndName(single);
-                            // The extension is tested by substring, so the branch order decides a
-                            // name such as "a.shp.dxf": the first match wins.
-                            if (FileChange[1].IndexOf(".shp") > -1 || FileChange[1].IndexOf(".SHP") > -1)
+                            // The text after the last dot picks the branch, so a sidecar such as
+                            // "a.shp.xml" takes none.
+                            if (GetFileExt(FileChange[1]) == "SHP")
                             {
                                 this.ND.ConvertOpenProcess2();
                                 StringBuilder sbShpIn = new StringBuilder();
@@ -85,10 +85,13 @@ namespace JaltaZo
                                     {
                                         // 7 is passed in both branches here. In file mode, the
                                         // non-CheckDevice branch passes 5 instead.
-                                        this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 7);
+                                        if (!this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 7))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
+                                        MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                        return;
                                     }
                                 }
                                 else //젠서블 구버전일때
@@ -96,10 +99,13 @@ namespace JaltaZo
                                     try
                                     {
 
-                                        this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 7);
+                                        if (!this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 7))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
+                                        MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                        return;
                                     }
                                 }
                                 #endregion
@@ -165,7 +171,7 @@ namespace JaltaZo
                                 }
                                 #endregion
                             }
-                            else if (FileChange[1].IndexOf(".dxf") > -1 || FileChange[1].IndexOf(".DXF") > -1)
+                            else if (GetFileExt(FileChange[1]) == "DXF")
                             {
                                 this.ND.ConvertOpenProcess2();
                                 #region dxf로 변환
@@ -181,10 +187,13 @@ namespace JaltaZo
                                         // The DXF converter writes one set per geometry type,
                                         // named <name>-point, -polyline and -polygon. This branch
                                         // relies on that.
-                                        this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3);
+                                        if (!this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
+                                        MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                        return;
                                     }
                                 }
                                 else //젠서블 구버전일때
@@ -192,10 +201,13 @@ namespace JaltaZo
                                     try
                                     {
 
-                                        this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3);
+                                        if (!this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
+                                        MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                        return;
                                     }
                                 }
                                 #endregion
@@ -269,7 +281,7 @@ namespace JaltaZo
                                 }
                                 #endregion
                             }
-                            else if (FileChange[1].IndexOf(".gsf") > -1 || FileChange[1].IndexOf(".GSF") > -1)
+                            else if (GetFileExt(FileChange[1]) == "GSF")
                             {
                                 #region gsf업로드
                                 try
@@ -327,7 +339,7 @@ namespace JaltaZo
                                 }
                                 #endregion
                             }
-                            else if (FileChange[1].IndexOf(".tif") > -1 || FileChange[1].IndexOf(".TIF") > -1)//tif업로드
+                            else if (GetFileExt(FileChange[1]) == "TIF")//tif업로드
                             {
                                 try
                                 {
@@ -348,10 +360,13 @@ namespace JaltaZo
                                 sbShpOut.Append(PCDevicePath + ShpName[0] + ".kvr");
                                 try
                                 {
-                                    this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut);
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut))
+                                        throw new IOException();
                                 }
                                 catch
                                 {
+                                    MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                    return;
                                 }
                                 #endregion
                                 try
@@ -379,15 +394,17 @@ namespace JaltaZo
                                     {
                                     }
                                     rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".kvr", PathDevice + PDAItem + @"\" + ShpName[0] + ".kvr");
-                                    // A failed image copy is ignored without any message, unlike
-                                    // the vector layers.
+                                    // A failed image copy ends the upload, as it does for the
+                                    // vector layers.
                                     PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".kvr");
                                 }
                                 catch
                                 {
+                                    MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                                    return;
                                 }
                             }
-                            else if (FileChange[1].IndexOf(".jpg") > -1 || FileChange[1].IndexOf(".JPG") > -1)//jpg업로드
+                            else if (GetFileExt(FileChange[1]) == "JPG")//jpg업로드
                             {
                                 try
                                 {
@@ -411,13 +428,14 @@ namespace JaltaZo
                                 // coordinates.
                                 CoordinateSet the4thdlg = new CoordinateSet();
                                 the4thdlg.ShowDialog();
+                                the4thdlg.Dispose();
                                 // A cancelled coordinate dialog ends the whole upload, with the
                                 // same skipped cleanup as the name-clash return.
                                 if (!the4thdlg.CheckCoor)
                                 {
                                     try
                                     {
-
+                                        ImageS.Abort();
                                     }
                                     catch
                                     {
@@ -435,7 +453,8 @@ namespace JaltaZo
                                 {
                                     // This is the same converter as for TIF, called with the
                                     // corner coordinates.
-                                    this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys);
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                        throw new IOException();
                                 }
                                 catch
                                 {
@@ -483,11 +502,13 @@ namespace JaltaZo
                                 }
                                 catch
                                 {
+                                    MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                                    return;
                                 }
                                 // Only the JPG branch advances the progress bar in folder mode.
                                 progressBar1.Value += Count;
                             }
-                            else if (FileChange[1].IndexOf(".png") > -1 || FileChange[1].IndexOf(".PNG") > -1)//png업로드
+                            else if (GetFileExt(FileChange[1]) == "PNG")//png업로드
                             {
                                 try
                                 {
@@ -508,11 +529,12 @@ namespace JaltaZo
                                 #region 좌표 입력 팝업 생성
                                 CoordinateSet the4thdlg = new CoordinateSet();
                                 the4thdlg.ShowDialog();
+                                the4thdlg.Dispose();
                                 if (!the4thdlg.CheckCoor)
                                 {
                                     try
                                     {
-
+                                        ImageS.Abort();
                                     }
                                     catch
                                     {
@@ -528,7 +550,8 @@ namespace JaltaZo
 
                                 try
                                 {
-                                    this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys);
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                        throw new IOException();
                                 }
                                 catch
                                 {
@@ -550,11 +573,10 @@ namespace JaltaZo
                                     {
                                         try
                                         {
-                                            // Aborting and then starting the same thread object
-                                            // raises an exception, which is caught. The copy below
-                                            // still runs, because it is in the same try only after
-                                            // Start's own try.
-                                            ImageS.Abort();
+                                            // A fresh thread is needed, because a thread that has
+                                            // already been started cannot be started again.
+                                            ImageS = new System.Threading.Thread(new System.Threading.ThreadStart(
+                                                this.invoke_ImageSlider));
                                         }
                                         catch
                                         {
@@ -572,13 +594,15 @@ namespace JaltaZo
                                     }
                                     catch
                                     {
+                                        MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                                        return;
                                     }
                                 }
                                 catch
                                 {
                                 }
                             }
-                            else if (FileChange[1].IndexOf(".bmp") > -1 || FileChange[1].IndexOf(".BMP") > -1)//bmp업로드
+                            else if (GetFileExt(FileChange[1]) == "BMP")//bmp업로드
                             {
                                 try
                                 {
@@ -599,11 +623,12 @@ namespace JaltaZo
                                 #region 좌표 입력 팝업 생성
                                 CoordinateSet the4thdlg = new CoordinateSet();
                                 the4thdlg.ShowDialog();
+                                the4thdlg.Dispose();
                                 if (!the4thdlg.CheckCoor)
                                 {
                                     try
                                     {
-
+                                        ImageS.Abort();
                                     }
                                     catch
                                     {
@@ -618,7 +643,8 @@ namespace JaltaZo
                                 #endregion
                                 try
                                 {
-                                    this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, LXS, LYS, RXS, RYS);
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, LXS, LYS, RXS, RYS))
+                                        throw new IOException();
                                 }
                                 catch
                                 {
@@ -640,7 +666,8 @@ namespace JaltaZo
                                     {
                                         try
                                         {
-                                            ImageS.Abort();
+                                            ImageS = new System.Threading.Thread(new System.Threading.ThreadStart(
+                                                this.invoke_ImageSlider));
                                         }
                                         catch
                                         {
@@ -658,13 +685,15 @@ namespace JaltaZo
                                     }
                                     catch
                                     {
+                                        MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                                        return;
                                     }
                                 }
                                 catch
                                 {
                                 }
                             }
-                            else if (FileChange[1].IndexOf(".kvr") > -1 || FileChange[1].IndexOf(".KVR") > -1)
+                            else if (GetFileExt(FileChange[1]) == "KVR")
                             {
                                 // A .kvr file is already in device format, so it is copied as is
                                 // and not listed in PDAUploadFile.
@@ -681,7 +710,8 @@ namespace JaltaZo
                                 {
                                     try
                                     {
-                                        ImageS.Abort();
+                                        ImageS = new System.Threading.Thread(new System.Threading.ThreadStart(
+                                            this.invoke_ImageSlider));
                                     }
                                     catch
                                     {
@@ -698,6 +728,8 @@ namespace JaltaZo
                                 }
                                 catch
                                 {
+                                    MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                                    return;
                                 }
                                 #endregion
                             }
@@ -723,10 +755,13 @@ namespace JaltaZo
                             {
                                 // The converter's third argument depends on CheckDevice only in
                                 // this branch: 5 when false, 7 when true.
-                                this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 5);
+                                if (!this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 5))
+                                    throw new IOException();
                             }
                             catch
                             {
+                                MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                return;
                             }
                         }
                         else //젠서블 구버전일때
@@ -734,10 +769,13 @@ namespace JaltaZo
                             try
                             {
 
-                                this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 7);
+                                if (!this.ND.ConvertShpToKsp2(sbShpIn, sbShpOut, 7))
+                                    throw new IOException();
                             }
                             catch
                             {
+                                MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                return;
                             }
                         }
                         #endregion
@@ -774,8 +812,14 @@ namespace JaltaZo
                         }
                         catch
                         {
-                            // Unlike the folder-mode branches, the transfer thread is not aborted
-                            // before this return.
+                            try
+                            {
+                                ImageS.Abort();
+                            }
+                            catch
+                            {
+
+                            }
                             MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
                             return;
                         }
@@ -794,20 +838,26 @@ namespace JaltaZo
                         {
                             try
                             {
-                                this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3);
+                                if (!this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3))
+                                    throw new IOException();
                             }
                             catch
                             {
+                                MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                return;
                             }
                         }
                         else //젠서블 구버전일때
                         {
                             try
                             {
-                                this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3);
+                                if (!this.ND.ConvertDxfToKsp2(sbShpIn, sbShpOut, 3))
+                                    throw new IOException();
                             }
                             catch
                             {
+                                MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                                return;
                             }
                         }
                         #endregion
@@ -924,10 +974,13 @@ namespace JaltaZo
                         sbShpOut.Append(PCDevicePath + ShpTime[0] + ".kvr");
                         try
                         {
-                            this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut);
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut))
+                                throw new IOException();
                         }
                         catch
                         {
+                            MessageBox.Show(" 변환 오류 : 파일 확인 바랍니다");
+                            return;
                         }
                         #endregion
                         #region 장비로 업로드
@@ -946,6 +999,8 @@ namespace JaltaZo
                         }
                         catch
                         {
+                            MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                            return;
                         }
                         #endregion
                     }
@@ -970,10 +1025,10 @@ namespace JaltaZo
                         #region 좌표 입력 팝업 생성
                         CoordinateSet the4thdlg = new CoordinateSet();
                         the4thdlg.ShowDialog();
+                        the4thdlg.Dispose();
                         if (!the4thdlg.CheckCoor)
                         {
-                            // Cancelling the coordinate dialog ends the upload with no message and
-                            // no cleanup.
+                            // Cancelling the coordinate dialog ends the upload with no message.
                             return;
                         }
                         double lxs = the4thdlg.LX;
@@ -983,7 +1038,8 @@ namespace JaltaZo
                         #endregion
                         try
                         {
-                            this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys);
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                throw new IOException();
                         }
                         catch
                         {
@@ -1015,6 +1071,8 @@ namespace JaltaZo
                         }
                         catch
                         {
+                            MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                            return;
                         }
                         #endregion
                     }
@@ -1039,6 +1097,7 @@ namespace JaltaZo
                         #region 좌표 입력 팝업 생성
                         CoordinateSet the4thdlg = new CoordinateSet();
                         the4thdlg.ShowDialog();
+                        the4thdlg.Dispose();
                         if (!the4thdlg.CheckCoor)
                         {
                             return;
@@ -1050,7 +1109,8 @@ namespace JaltaZo
                         #endregion
                         try
                         {
-                            this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys);
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                throw new IOException();
                         }
                         catch
                         {
@@ -1081,6 +1141,8 @@ namespace JaltaZo
                         }
                         catch
                         {
+                            MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                            return;
                         }
                         #endregion
                     }
@@ -1105,6 +1167,7 @@ namespace JaltaZo
                         #region 좌표 입력 팝업 생성
                         CoordinateSet the4thdlg = new CoordinateSet();
                         the4thdlg.ShowDialog();
+                        the4thdlg.Dispose();
                         if (!the4thdlg.CheckCoor)
                         {
                             return;
@@ -1116,7 +1179,8 @@ namespace JaltaZo
                         #endregion
                         try
                         {
-                            this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys);
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                throw new IOException();
                         }
                         catch
                         {
@@ -1147,6 +1211,8 @@ namespace JaltaZo
                         }
                         catch
                         {
+                            MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                            return;
                         }
                         #endregion
                     }
@@ -1174,6 +1240,8 @@ namespace JaltaZo
                         }
                         catch
                         {
+                            MessageBox.Show("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                            return;
                         }
                         #endregion
                     }

@@ -243,7 +243,8 @@ namespace JaltaZo
                     #endregion
 
                     #region 장비에 있는 파일 리스트업
-                    DeviceFileList();
+                    // Lists projects or drawing folders, whichever MapView shows.
+                    PDAListRefresh();
                     #endregion
 
                     MapView.Enabled = true;
@@ -588,17 +589,18 @@ namespace JaltaZo
                 try
                 {
                     // DeviceSave is called again here, so a storage card added since startup is
-                    // picked up in this listing, although PathDevice still holds the root found at
-                    // startup.
+                    // picked up in this listing, and PathDevice follows it for the uploads and the
+                    // drawing deletion.
                     string DeiceSave = DeviceSave();
+                    this.PathDevice = DeiceSave;
                     string pdapath = DeiceSave;
                     OpenNETCF.Desktop.Communication.FileList fileList = this.rapi.EnumFiles(pdapath + "*.*");
                     foreach (FileInformation fi in fileList)
                     {
                         string filename = fi.FileName;
-                        // 16 is the directory attribute bit, and only an exact match passes. A
-                        // folder with any other attribute bit set is not listed.
-                        if (fi.FileAttributes == 16)
+                        // 16 is the directory attribute bit. A folder may carry other bits
+                        // as well, such as the archive bit.
+                        if ((fi.FileAttributes & 16) == 16)
                         {
                             this.PDAList.Items.Add(filename);
                         }
@@ -650,35 +652,35 @@ namespace JaltaZo
                     {
                         string one = arrayShpPath[i];
                         string[] two = GetFileDirAndName(one);
-                        if (two[1].IndexOf(".shp") > -1 || two[1].IndexOf(".SHP") > -1)
+                        if (GetFileExt(two[1]) == "SHP")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".dxf") > -1 || two[1].IndexOf(".DXF") > -1)
+                        else if (GetFileExt(two[1]) == "DXF")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".jpg") > -1 || two[1].IndexOf(".JPG") > -1)
+                        else if (GetFileExt(two[1]) == "JPG")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".png") > -1 || two[1].IndexOf(".PNG") > -1)
+                        else if (GetFileExt(two[1]) == "PNG")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".bmp") > -1 || two[1].IndexOf(".BMP") > -1)
+                        else if (GetFileExt(two[1]) == "BMP")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".tif") > -1 || two[1].IndexOf(".TIF") > -1)
+                        else if (GetFileExt(two[1]) == "TIF")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".KVR") > -1 || two[1].IndexOf(".kvr") > -1)
+                        else if (GetFileExt(two[1]) == "KVR")
                         {
                             PCList.Items.Add(two[1]);
                         }
-                        else if (two[1].IndexOf(".GSF") > -1 || two[1].IndexOf(".gsf") > -1)
+                        else if (GetFileExt(two[1]) == "GSF")
                         {
                             PCList.Items.Add(two[1]);
                         }
@@ -790,6 +792,7 @@ namespace JaltaZo
                     if (result == DialogResult.Yes)
                     {
                         List<string> delepath = new List<string>();
+                        bool copyError = false;
                         string PPath = @"\My Documents\\My Project";
                         #region
                         #region gsp파일 안에 있는 파일 리스팅 후 삭제
@@ -837,10 +840,8 @@ namespace JaltaZo
                                     if (ad[1].IndexOf("_polyline") > -1 || ad[1].IndexOf("_polygon") > -1)
                                     {
                                         string[] name = ad[1].Split('.');
-                                        // This needs a dot in the name. Without one, name[1]
-                                        // throws and ends the reading, leaving only the deletions
-                                        // collected so far.
-                                        if (name[1] == "shp" || name[1] == "SHP")
+                                        // A name without a dot is not a shapefile and is skipped.
+                                        if (name.Length > 1 && (name[1] == "shp" || name[1] == "SHP"))
                                         {
                                             // The separator written here is "//" rather than '\'.
                                             // The device path is passed to DeleteDeviceFile as it
@@ -859,7 +860,7 @@ namespace JaltaZo
                                     if (ad[1].IndexOf("point(Quick)") > -1 || ad[1].IndexOf("_point") > -1)
                                     {
                                         string[] name = ad[1].Split('.');
-                                        if (name[1] == "shp" || name[1] == "SHP")
+                                        if (name.Length > 1 && (name[1] == "shp" || name[1] == "SHP"))
                                         {
                                             string dd = ad[0] + "//" + name[0] + ".shp";
                                             delepath.Add(dd);
@@ -880,6 +881,9 @@ namespace JaltaZo
                         }
                         catch
                         {
+                            // The project file could not be copied or read: the deletion is
+                            // reported as failed.
+                            copyError = true;
                         }
 
 
@@ -911,6 +915,11 @@ namespace JaltaZo
                         {
                         }
                         #endregion
+                        if (copyError)
+                        {
+                            MessageBox.Show("프로젝트 삭제 오류");
+                            return;
+                        }
                         MessageBox.Show("     삭제 완료 ");
                         #region 가져와야 됨
                         PDAListRefresh();
@@ -1239,6 +1248,8 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
             {
                 UploadDelegate imgD = new UploadDelegate(this.SendToPDA_GSF);
                 this.Invoke(imgD);
+                // An upload that stops early returns here with the transfer panel still shown.
+                this.Invoke(new ImgDelegate(this.progressPanel1.Hide));
             }
             catch
             {

@@ -44,7 +44,8 @@ namespace JaltaZo
                 }
                 catch
                 {
-
+                    MessageBox.Show("선택한 프로젝트는 다운로드 받을 수 없습니다. 프로젝트명을 확인 해 주세요");
+                    return;
                 }
                 // The .ssf companion file is optional, so a failed copy is ignored.
                 try
@@ -57,8 +58,7 @@ namespace JaltaZo
                 }
                 List<string> pathSet = new List<string>();
 
-                // If the .gsp copy above failed, this open throws, and nothing below it in this
-                // method runs.
+                // The .gsp copy above succeeded, so this opens the fresh copy.
                 FileStream fs = new FileStream(RealPCPath + PDAItem + ".gsp", FileMode.Open);
 
                 StreamReader r = new StreamReader(fs, Encoding.Default, true);
@@ -130,17 +130,17 @@ namespace JaltaZo
                             try
                             {
                                 this.rapi.CopyFileFromDevice(RealPCPath + shpPathSet[1], pathSet[i]);
-                                // Only the .shp is listed for the KML. Its .shx/.dbf are copied
-                                // next to it, which the converter relies on.
-                                ShpFileList.Add(RealPCPath + shpPathSet[1]);
                                 // Split('.')[0] keeps the text before the first dot, so
                                 // "a.b_point.shp" becomes "a". The companion names are then built
                                 // from "a".
                                 string[] twoShpName = shpPathSet[1].Split('.');
                                 // If this or the next copy fails, the catch skips the progress
-                                // step, but the .shp already stays in ShpFileList.
+                                // step and the layer stays out of the KML.
                                 this.rapi.CopyFileFromDevice(RealPCPath + twoShpName[0] + ".shx", shpPathSet[0] + "\\" + twoShpName[0] + ".shx");
                                 this.rapi.CopyFileFromDevice(RealPCPath + twoShpName[0] + ".dbf", shpPathSet[0] + "\\" + twoShpName[0] + ".dbf");
+                                // Only the .shp is listed for the KML. Its .shx/.dbf are copied
+                                // next to it, which the converter relies on.
+                                ShpFileList.Add(RealPCPath + shpPathSet[1]);
                                 this.progressBar1.Value += count;
                             }
                             catch
@@ -153,7 +153,7 @@ namespace JaltaZo
                         #region gsf 내려받기
                         // A .gsf layer arrives with its .KDB and .KPI parts and is converted on
                         // the PC to a .shp of the same base name.
-                        if ((shpPathSet[1].IndexOf(".gsf") > -1 || shpPathSet[1].IndexOf(".gsf") > -1))
+                        if ((shpPathSet[1].IndexOf(".gsf") > -1 || shpPathSet[1].IndexOf(".GSF") > -1))
                         {
 
                             try
@@ -173,16 +173,18 @@ namespace JaltaZo
                                 StringBuilder OutputShp = new StringBuilder();
                                 OutputShp.Append(RealPCPath + shpMyName[0] + ".shp");
                                 // Both branches make the same call, so CheckDevice does not change
-                                // the result here.
+                                // the result here. A failed conversion ends the download.
                                 if (!CheckDevice)
                                 {
                                     try
                                     {
-                                        this.ND.ConvertKspToShp2(InputGSF, OutputShp);
+                                        if (!this.ND.ConvertKspToShp2(InputGSF, OutputShp))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
-
+                                        MessageBox.Show("shp파일 오류");
+                                        return;
                                     }
                                 }
                                 else
@@ -190,11 +192,13 @@ namespace JaltaZo
                                     try
                                     {
 
-                                        this.ND.ConvertKspToShp2(InputGSF, OutputShp);
+                                        if (!this.ND.ConvertKspToShp2(InputGSF, OutputShp))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
-
+                                        MessageBox.Show("shp파일 오류");
+                                        return;
                                     }
                                 }
                             }
@@ -288,7 +292,8 @@ namespace JaltaZo
                 }
                 catch
                 {
-
+                    MessageBox.Show("선택한 프로젝트는 다운로드 받을 수 없습니다. 프로젝트명을 확인 해 주세요");
+                    return;
                 }
                 try
                 {
@@ -461,8 +466,8 @@ namespace JaltaZo
                                 pars = dlg.GetPars();
 
 
-                                // pars[0] must convert to a float, or the exception is swallowed
-                                // by the outer catch for this layer.
+                                // DxfSetting closes with 확인 only on a number, so pars[0]
+                                // converts to a float.
                                 float convertHeight = System.Convert.ToSingle(pars[0]);
                                 string[] strArrayFields = pars[1] as string[];
                                 #region DXF변환
@@ -471,12 +476,16 @@ namespace JaltaZo
                                     try
                                     {
                                         // Writes the .dxf with the chosen fields merged into
-                                        // labels. The third argument gives the field count.
-                                        this.ND.ConvertShpToDxf_MergeLabel2(sbShpIn, sbShpOut, strArrayFields, strArrayFields.GetLength(0), convertHeight);
+                                        // labels. The third argument gives the field count. A
+                                        // failed conversion ends the download, as a failed field
+                                        // read does.
+                                        if (!this.ND.ConvertShpToDxf_MergeLabel2(sbShpIn, sbShpOut, strArrayFields, strArrayFields.GetLength(0), convertHeight))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
-
+                                        MessageBox.Show("shp파일 오류");
+                                        return;
                                     }
                                 }
                                 else
@@ -484,11 +493,13 @@ namespace JaltaZo
                                     try
                                     {
 
-                                        this.ND.ConvertShpToDxf_MergeLabel2(sbShpIn, sbShpOut, strArrayFields, strArrayFields.GetLength(0), convertHeight);
+                                        if (!this.ND.ConvertShpToDxf_MergeLabel2(sbShpIn, sbShpOut, strArrayFields, strArrayFields.GetLength(0), convertHeight))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
-
+                                        MessageBox.Show("shp파일 오류");
+                                        return;
                                     }
                                 }
                                 #endregion
@@ -501,7 +512,7 @@ namespace JaltaZo
                         #endregion
 
                         #region gsf내려받기
-                        if ((shpPathSet[1].IndexOf(".gsf") > -1 || shpPathSet[1].IndexOf(".gsf") > -1))
+                        if ((shpPathSet[1].IndexOf(".gsf") > -1 || shpPathSet[1].IndexOf(".GSF") > -1))
                         {
 
                             try
@@ -604,11 +615,13 @@ namespace JaltaZo
                                 {
                                     try
                                     {
-                                        this.ND.ConvertKspToDxf_MergeLabel2(sbShpOut, shata, strArrayFields, strArrayFields.GetLength(0), convertHeight);
+                                        if (!this.ND.ConvertKspToDxf_MergeLabel2(sbShpOut, shata, strArrayFields, strArrayFields.GetLength(0), convertHeight))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
-
+                                        MessageBox.Show("shp파일 오류");
+                                        return;
                                     }
                                 }
                                 else
@@ -616,11 +629,13 @@ namespace JaltaZo
                                     try
                                     {
 
-                                        this.ND.ConvertKspToDxf_MergeLabel2(sbShpOut, shata, strArrayFields, strArrayFields.GetLength(0), convertHeight);
+                                        if (!this.ND.ConvertKspToDxf_MergeLabel2(sbShpOut, shata, strArrayFields, strArrayFields.GetLength(0), convertHeight))
+                                            throw new IOException();
                                     }
                                     catch
                                     {
-
+                                        MessageBox.Show("shp파일 오류");
+                                        return;
                                     }
                                 }
                                 #endregion

@@ -113,7 +113,9 @@ namespace JaltaZo
         /// <param name="e"></param>
         private void Progress_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Also covers closes that do not go through End.
+            // Also covers closes that do not go through End: AA runs on the UI thread, so aborting
+            // th cannot stop it, and clearing CheckStop lets it return at the next full bar.
+            this.CheckStop = false;
             if (th != null)
             {
                 th.Abort();

@@ -26,7 +26,7 @@ namespace JaltaZo.Tests
             {
                 d.Start();
                 Directory.CreateDirectory(d.Pc + "/site1");
-                foreach (string name in new[] { "a.shp", "a.dbf", "b.dxf", "c.jpg", "d.png", "e.bmp", "f.tif", "g.kvr", "h.gsf", "notes.txt" })
+                foreach (string name in new[] { "a.shp", "a.shp.xml", "a.dbf", "b.dxf", "c.jpg", "d.png", "e.bmp", "f.tif", "g.kvr", "h.gsf", "notes.txt" })
                     Desk.Write(d.Pc + "/" + name, "x");
                 // as PathDlg_Click does once a folder is picked
                 d.Form.PCPath = d.Pc;
@@ -86,6 +86,12 @@ namespace JaltaZo.Tests
                 Assert.True(File.Exists(project + "A.gsp"));
 
                 d.Reply = DialogResult.Yes;
+                // a PC copy left from an earlier run: the project file cannot be copied
+                File.WriteAllText(@"C:\Program Files\dalneRex Office\A.gsp", "old");
+                d.Click("DeleteProject");
+                Assert.Equal("프로젝트 삭제 오류", d.Messages.Last());
+                Assert.True(File.Exists(project + "A.gsp"));
+
                 d.Click("DeleteProject");
                 Assert.Equal("삭제 완료", d.Messages.Last());
                 Assert.Equal(new[] { "B.gsp", "B_point.dbf", "B_point.shp", "B_point.shx" },
@@ -120,6 +126,7 @@ namespace JaltaZo.Tests
         {
             Desk.Run(d =>
             {
+                Directory.CreateDirectory(d.Device + "/Storage Card/Drawing1");
                 d.Start();
                 Directory.Move(d.Device, d.Device + ".away");
                 d.WaitForMessage("장비 연결이 해제 되었습니다. 연결 후 다시 진행해 주세요");
@@ -135,6 +142,13 @@ namespace JaltaZo.Tests
                 Assert.True(d.Get<Button>("PDAPC").Enabled);
                 Assert.False(d.Get<Button>("PCPDA").Enabled);
                 Assert.True(d.Get<Button>("DeleteProject").Enabled);
+
+                d.Get<CheckBox>("MapView").Checked = true;
+                Directory.Move(d.Device, d.Device + ".away");
+                d.WaitFor(() => d.Messages.Count == 3, "the second unplug");
+                Directory.Move(d.Device + ".away", d.Device);
+                d.WaitFor(() => d.Messages.Count == 4, "the second plug");
+                Assert.Equal(new[] { "Drawing1" }, d.Items("PDAList"));
             });
         }
     }

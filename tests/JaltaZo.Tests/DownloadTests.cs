@@ -77,6 +77,13 @@ namespace JaltaZo.Tests
                 d.WaitForMessage("다운로드 완료");
                 Assert.DoesNotContain("old.txt", Desk.Files(d.Pc + "/P"));
                 Assert.Contains("P.kml", Desk.Files(d.Pc + "/P"));
+
+                // the project went from the device after the list was read
+                File.Delete(d.Device + "/My Documents/My Project/P.gsp");
+                int shown = d.Messages.Count;
+                Download(d);
+                d.WaitFor(() => d.Messages.Count == shown + 2, "the message after the question");
+                Assert.Equal("선택한 프로젝트는 다운로드 받을 수 없습니다. 프로젝트명을 확인 해 주세요", d.Messages.Last());
             });
         }
 
@@ -96,6 +103,8 @@ namespace JaltaZo.Tests
                         ListBox fields = (ListBox)f.Controls["FieldList"];
                         shown.Add(f.Controls["TypeLabel"].Text + " " + string.Join("|", fields.Items.Cast<object>()));
                         fields.SelectedItem = "LAYER";
+                        f.Controls["HeightText"].Text = "";
+                        ((Button)f.Controls["OK_btn"]).PerformClick(); // refused: no height
                         f.Controls["HeightText"].Text = "2.5";
                     }
                     return true;
@@ -103,6 +112,7 @@ namespace JaltaZo.Tests
                 Download(d);
                 d.WaitForMessage("다운로드 완료");
                 Assert.Equal(new[] { "도형 종류 : 점(point) LAYER", "도형 종류 : 선(polyline) LAYER", "도형 종류 : 면(polygon) LAYER" }, shown);
+                Assert.Equal(3, d.Messages.Count(m => m == "글자 높이를 숫자로 입력해 주세요"));
                 string pc = d.Pc + "/P/";
                 Assert.Equal(new[] { "P.gsp", "P_point.dxf", "P_polygon.dxf", "P_polyline.dxf", "photo.jpg" }, Desk.Files(pc));
                 string point = File.ReadAllText(pc + "P_point.dxf");
@@ -113,6 +123,14 @@ namespace JaltaZo.Tests
                 string polygon = File.ReadAllText(pc + "P_polygon.dxf");
                 Assert.Contains("0\nPOLYLINE\n8\nP_polygon\n66\n1\n70\n1\n", polygon);
                 Assert.Contains("1\nparcels\n", polygon);
+
+                // a damaged layer on the device cannot be converted
+                Desk.Write(d.Device + "/My Documents/My Project/R.gsp", Project + "R_point.shp\n");
+                foreach (string ext in new[] { "shp", "shx", "dbf" }) Desk.Write(d.Device + "/My Documents/My Project/R_point." + ext, "x");
+                d.Click("Refresh");
+                Download(d, "R");
+                d.WaitForMessage("shp파일 오류");
+                Assert.Single(d.Messages, "다운로드 완료");
             });
         }
 

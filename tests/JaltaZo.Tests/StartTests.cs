@@ -47,5 +47,23 @@ namespace JaltaZo.Tests
                 d.WaitFor(() => !d.Form.Visible, "the window to close");
             }, withDevice: false);
         }
+
+        [Fact]
+        public void CRapiTellsAFailedCopyOrLaunch()
+        {
+            Desk.Run(d =>
+            {
+                CRapi rapi = new CRapi();
+                string app = Path.Combine(d.Pc, "app.exe");
+                File.WriteAllText(app, "app");
+                Assert.True(rapi.CeCopyToDevice(app, @"\My Documents\app.exe"));
+                Assert.Equal("app", File.ReadAllText(d.Device + "/My Documents/app.exe"));
+                Assert.False(rapi.CeCopyToDevice(app, @"\My Documents\app.exe"));
+
+                Assert.True(rapi.CeRunApplication(@"\My Documents\app.exe"));
+                Assert.False(rapi.CeRunApplication(@"\My Documents\none.exe"));
+                Assert.Equal("Failed to start application. Errorcode = 2", d.Messages.Last());
+            });
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace JaltaZo.Tests
         private static void MakeDrawings(string folder)
         {
             Desk.Layer("point", folder + "/a.shp", "0", "POINT", "8", "wells", "10", "1", "20", "2");
+            Desk.Write(folder + "/a.shp.xml", "<metadata/>");
             Desk.Write(folder + "/b.dxf", "0\nSECTION\n2\nENTITIES\n0\nPOINT\n8\nP\n10\n1\n20\n2\n0\nLINE\n8\nL\n10\n0\n20\n0\n11\n5\n21\n5\n"
                 + "0\nPOLYLINE\n8\nA\n66\n1\n70\n1\n0\nVERTEX\n10\n0\n20\n0\n0\nVERTEX\n10\n4\n20\n0\n0\nVERTEX\n10\n4\n20\n3\n0\nSEQEND\n0\nENDSEC\n0\nEOF\n");
             Desk.Layer("polyline", folder + "/c.gsf", "0", "LINE", "8", "roads", "10", "0", "20", "0", "11", "5", "21", "5");
@@ -50,6 +51,7 @@ namespace JaltaZo.Tests
             Desk.Run(d =>
             {
                 MakeDrawings(d.Pc + "/site1");
+                Desk.Write(d.Pc + "/lone/z.shp", "x");
                 DrawingMode(d, d.Pc);
                 d.Dialog = Corners;
                 d.Get<ListBox>("PCList").SelectedItem = "site1";
@@ -77,6 +79,12 @@ namespace JaltaZo.Tests
                 d.Get<ListBox>("PCList").SelectedItem = "site1";
                 d.Click("PCPDA");
                 d.WaitForMessage("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+
+                // a shapefile without its .dbf and .shx
+                d.Get<ListBox>("PCList").ClearSelected();
+                d.Get<ListBox>("PCList").SelectedItem = "lone";
+                d.Click("PCPDA");
+                d.WaitForMessage("변환 오류 : 파일 확인 바랍니다");
             });
         }
 
@@ -133,6 +141,13 @@ namespace JaltaZo.Tests
                 Assert.Equal(new[] { "e.kvr" }, Desk.Files(d.Device + "/Storage Card/img4"));
                 Assert.Contains("img3", d.Items("PDAList"));
                 Assert.Contains("img4", d.Items("PDAList"));
+
+                // img1 is on the device already
+                list.ClearSelected();
+                list.SelectedItem = "img1";
+                d.Click("PCPDA");
+                d.WaitForMessage("장비에 같은 도면이 있습니다. 확인 후 다시 시도해 주세요");
+                Assert.Equal(3, d.Messages.Count(m => m == "장비로 업로드 완료"));
             });
         }
 
