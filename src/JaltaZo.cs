@@ -648,8 +648,8 @@ namespace JaltaZo
                     }
                 }
             }
-            // This runs only when no layer was cancelled or failed at the field read. Each
-            // deletion failure is ignored.
+            // This runs only when no layer was cancelled or failed at the field read or the
+            // conversion. Each deletion failure is ignored.
             for (int j = 0; j < DeleteFile.Count; j++)
             {
                 try
