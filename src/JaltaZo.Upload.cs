@@ -44,7 +44,6 @@ namespace JaltaZo
                 string PDAPathDevice = PDAPath[1];
                 // The trailing separator lets the file names below be appended directly.
                 PCDevicePath = PCDevicePath + Path.DirectorySeparatorChar;
-                List<object> pars = null;
 
                 // FileTypeCheck is false while the folder radio button is selected, and true for
                 // single files.
@@ -426,12 +425,12 @@ namespace JaltaZo
                                 // The user enters the image's two corner coordinates, LX/LY and
                                 // RX/RY. These georeference an image format that carries no
                                 // coordinates.
-                                CoordinateSet the4thdlg = new CoordinateSet();
-                                the4thdlg.ShowDialog();
-                                the4thdlg.Dispose();
+                                CoordinateSet dlg = new CoordinateSet();
+                                dlg.ShowDialog();
+                                dlg.Dispose();
                                 // A cancelled coordinate dialog ends the whole upload, with the
                                 // same skipped cleanup as the name-clash return.
-                                if (!the4thdlg.CheckCoor)
+                                if (!dlg.CheckCoor)
                                 {
                                     try
                                     {
@@ -443,17 +442,13 @@ namespace JaltaZo
                                     }
                                     return;
                                 }
-                                double lxs = the4thdlg.LX;
-                                double lys = the4thdlg.LY;
-                                double rxs = the4thdlg.RX;
-                                double rys = the4thdlg.RY;
                                 #endregion
 
                                 try
                                 {
                                     // This is the same converter as for TIF, called with the
                                     // corner coordinates.
-                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, dlg.LX, dlg.LY, dlg.RX, dlg.RY))
                                         throw new IOException();
                                 }
                                 catch
@@ -527,10 +522,10 @@ namespace JaltaZo
 
 
                                 #region 좌표 입력 팝업 생성
-                                CoordinateSet the4thdlg = new CoordinateSet();
-                                the4thdlg.ShowDialog();
-                                the4thdlg.Dispose();
-                                if (!the4thdlg.CheckCoor)
+                                CoordinateSet dlg = new CoordinateSet();
+                                dlg.ShowDialog();
+                                dlg.Dispose();
+                                if (!dlg.CheckCoor)
                                 {
                                     try
                                     {
@@ -542,15 +537,11 @@ namespace JaltaZo
                                     }
                                     return;
                                 }
-                                double lxs = the4thdlg.LX;
-                                double lys = the4thdlg.LY;
-                                double rxs = the4thdlg.RX;
-                                double rys = the4thdlg.RY;
                                 #endregion
 
                                 try
                                 {
-                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, dlg.LX, dlg.LY, dlg.RX, dlg.RY))
                                         throw new IOException();
                                 }
                                 catch
@@ -621,10 +612,10 @@ namespace JaltaZo
 
 
                                 #region 좌표 입력 팝업 생성
-                                CoordinateSet the4thdlg = new CoordinateSet();
-                                the4thdlg.ShowDialog();
-                                the4thdlg.Dispose();
-                                if (!the4thdlg.CheckCoor)
+                                CoordinateSet dlg = new CoordinateSet();
+                                dlg.ShowDialog();
+                                dlg.Dispose();
+                                if (!dlg.CheckCoor)
                                 {
                                     try
                                     {
@@ -636,14 +627,10 @@ namespace JaltaZo
                                     }
                                     return;
                                 }
-                                double LXS = the4thdlg.LX;
-                                double LYS = the4thdlg.LY;
-                                double RXS = the4thdlg.RX;
-                                double RYS = the4thdlg.RY;
                                 #endregion
                                 try
                                 {
-                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, LXS, LYS, RXS, RYS))
+                                    if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, dlg.LX, dlg.LY, dlg.RX, dlg.RY))
                                         throw new IOException();
                                 }
                                 catch
@@ -739,16 +726,16 @@ namespace JaltaZo
                 else //파일일떄
                 {
                     // In file mode, each selected item is a file name directly under FilePath.
-                    string[] ShpName = GetFileDirAndName(PCDevicePath + PDAItem);
-                    if (ShpName[1].IndexOf(".shp") > -1 || ShpName[1].IndexOf(".SHP") > -1)
+                    string[] FileChange = GetFileDirAndName(PCDevicePath + PDAItem);
+                    if (FileChange[1].IndexOf(".shp") > -1 || FileChange[1].IndexOf(".SHP") > -1)
                     {
                         this.ND.ConvertOpenProcess2();
                         #region ksh로 변환
                         StringBuilder sbShpIn = new StringBuilder();
                         sbShpIn.Append(PCDevicePath + PDAItem);
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         StringBuilder sbShpOut = new StringBuilder();
-                        sbShpOut.Append(PCDevicePath + ShpTime[0] + ".gsf");
+                        sbShpOut.Append(PCDevicePath + ShpName[0] + ".gsf");
                         if (!CheckDevice)
                         {
                             try
@@ -803,12 +790,12 @@ namespace JaltaZo
                         try
                         {
 
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".gsf");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".KDB");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".KPI");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".gsf");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".KDB");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".KPI");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".gsf");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".KDB");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".KPI");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".gsf");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".KDB");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".KPI");
                         }
                         catch
                         {
@@ -825,15 +812,15 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".dxf") > -1 || ShpName[1].IndexOf(".DXF") > -1)
+                    else if (FileChange[1].IndexOf(".dxf") > -1 || FileChange[1].IndexOf(".DXF") > -1)
                     {
                         this.ND.ConvertOpenProcess2();
                         #region dxf로 변환
                         StringBuilder sbShpIn = new StringBuilder();
                         sbShpIn.Append(PCDevicePath + PDAItem);
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         StringBuilder sbShpOut = new StringBuilder();
-                        sbShpOut.Append(PCDevicePath + ShpTime[0] + ".gsf");
+                        sbShpOut.Append(PCDevicePath + ShpName[0] + ".gsf");
                         if (!CheckDevice)
                         {
                             try
@@ -879,24 +866,24 @@ namespace JaltaZo
                         }
                         try
                         {
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-point" + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-point-CAD" + ".gsf");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-point" + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-point-CAD" + ".KDB");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-point" + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-point-CAD" + ".KPI");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-point" + ".gsf");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-point" + ".KDB");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-point" + ".KPI");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-polyline" + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-polyline-CAD" + ".gsf");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-polyline" + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-polyline-CAD" + ".KDB");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-polyline" + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-polyline-CAD" + ".KPI");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-polyline" + ".gsf");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-polyline" + ".KDB");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-polyline" + ".KPI");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-polygon" + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-polygon-CAD" + ".gsf");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-polygon" + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-polygon-CAD" + ".KDB");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + "-polygon" + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + "-polygon-CAD" + ".KPI");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-polygon" + ".gsf");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-polygon" + ".KDB");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + "-polygon" + ".KPI");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-point" + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-point-CAD" + ".gsf");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-point" + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-point-CAD" + ".KDB");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-point" + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-point-CAD" + ".KPI");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-point" + ".gsf");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-point" + ".KDB");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-point" + ".KPI");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-polyline" + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-polyline-CAD" + ".gsf");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-polyline" + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-polyline-CAD" + ".KDB");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-polyline" + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-polyline-CAD" + ".KPI");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-polyline" + ".gsf");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-polyline" + ".KDB");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-polyline" + ".KPI");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-polygon" + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-polygon-CAD" + ".gsf");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-polygon" + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-polygon-CAD" + ".KDB");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + "-polygon" + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpName[0] + "-polygon-CAD" + ".KPI");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-polygon" + ".gsf");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-polygon" + ".KDB");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + "-polygon" + ".KPI");
                         }
                         catch
                         {
@@ -913,7 +900,7 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".gsf") > -1 || ShpName[1].IndexOf(".GSF") > -1)//gsf업로드
+                    else if (FileChange[1].IndexOf(".gsf") > -1 || FileChange[1].IndexOf(".GSF") > -1)//gsf업로드
                     {
                         try
                         {
@@ -922,7 +909,7 @@ namespace JaltaZo
                         catch
                         {
                         }
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         #region gsf업로드
                         try
                         {
@@ -933,12 +920,12 @@ namespace JaltaZo
                             catch
                             {
                             }
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".gsf");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".KDB");
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".KPI");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".gsf");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".KDB");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".KPI");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".gsf", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".gsf");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".KDB", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".KDB");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".KPI", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".KPI");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".gsf");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".KDB");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".KPI");
 
                         }
                         catch
@@ -956,7 +943,7 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".tif") > -1 || ShpName[1].IndexOf(".TIF") > -1)
+                    else if (FileChange[1].IndexOf(".tif") > -1 || FileChange[1].IndexOf(".TIF") > -1)
                     {
                         try
                         {
@@ -969,9 +956,9 @@ namespace JaltaZo
                         #region tif로 변환
                         StringBuilder sbShpIn = new StringBuilder();
                         sbShpIn.Append(PCDevicePath + PDAItem);
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         StringBuilder sbShpOut = new StringBuilder();
-                        sbShpOut.Append(PCDevicePath + ShpTime[0] + ".kvr");
+                        sbShpOut.Append(PCDevicePath + ShpName[0] + ".kvr");
                         try
                         {
                             if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut))
@@ -994,8 +981,8 @@ namespace JaltaZo
                             catch
                             {
                             }
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".kvr");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".kvr");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".kvr");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".kvr");
                         }
                         catch
                         {
@@ -1004,7 +991,7 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".jpg") > -1 || ShpName[1].IndexOf(".JPG") > -1)
+                    else if (FileChange[1].IndexOf(".jpg") > -1 || FileChange[1].IndexOf(".JPG") > -1)
                     {
                         try
                         {
@@ -1017,28 +1004,24 @@ namespace JaltaZo
                         #region jpg로 변환
                         StringBuilder sbShpIn = new StringBuilder();
                         sbShpIn.Append(PCDevicePath + PDAItem);
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         StringBuilder sbShpOut = new StringBuilder();
-                        sbShpOut.Append(PCDevicePath + ShpTime[0] + ".kvr");
+                        sbShpOut.Append(PCDevicePath + ShpName[0] + ".kvr");
 
 
                         #region 좌표 입력 팝업 생성
-                        CoordinateSet the4thdlg = new CoordinateSet();
-                        the4thdlg.ShowDialog();
-                        the4thdlg.Dispose();
-                        if (!the4thdlg.CheckCoor)
+                        CoordinateSet dlg = new CoordinateSet();
+                        dlg.ShowDialog();
+                        dlg.Dispose();
+                        if (!dlg.CheckCoor)
                         {
                             // Cancelling the coordinate dialog ends the upload with no message.
                             return;
                         }
-                        double lxs = the4thdlg.LX;
-                        double lys = the4thdlg.LY;
-                        double rxs = the4thdlg.RX;
-                        double rys = the4thdlg.RY;
                         #endregion
                         try
                         {
-                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, dlg.LX, dlg.LY, dlg.RX, dlg.RY))
                                 throw new IOException();
                         }
                         catch
@@ -1066,8 +1049,8 @@ namespace JaltaZo
                             catch
                             {
                             }
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".kvr");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".kvr");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".kvr");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".kvr");
                         }
                         catch
                         {
@@ -1076,7 +1059,7 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".png") > -1 || ShpName[1].IndexOf(".PNG") > -1)
+                    else if (FileChange[1].IndexOf(".png") > -1 || FileChange[1].IndexOf(".PNG") > -1)
                     {
                         try
                         {
@@ -1089,27 +1072,23 @@ namespace JaltaZo
                         #region png로 변환
                         StringBuilder sbShpIn = new StringBuilder();
                         sbShpIn.Append(PCDevicePath + PDAItem);
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         StringBuilder sbShpOut = new StringBuilder();
-                        sbShpOut.Append(PCDevicePath + ShpTime[0] + ".kvr");
+                        sbShpOut.Append(PCDevicePath + ShpName[0] + ".kvr");
 
 
                         #region 좌표 입력 팝업 생성
-                        CoordinateSet the4thdlg = new CoordinateSet();
-                        the4thdlg.ShowDialog();
-                        the4thdlg.Dispose();
-                        if (!the4thdlg.CheckCoor)
+                        CoordinateSet dlg = new CoordinateSet();
+                        dlg.ShowDialog();
+                        dlg.Dispose();
+                        if (!dlg.CheckCoor)
                         {
                             return;
                         }
-                        double lxs = the4thdlg.LX;
-                        double lys = the4thdlg.LY;
-                        double rxs = the4thdlg.RX;
-                        double rys = the4thdlg.RY;
                         #endregion
                         try
                         {
-                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, dlg.LX, dlg.LY, dlg.RX, dlg.RY))
                                 throw new IOException();
                         }
                         catch
@@ -1136,8 +1115,8 @@ namespace JaltaZo
                             catch
                             {
                             }
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".kvr");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".kvr");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".kvr");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".kvr");
                         }
                         catch
                         {
@@ -1146,7 +1125,7 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".bmp") > -1 || ShpName[1].IndexOf(".BMP") > -1)
+                    else if (FileChange[1].IndexOf(".bmp") > -1 || FileChange[1].IndexOf(".BMP") > -1)
                     {
                         try
                         {
@@ -1159,27 +1138,23 @@ namespace JaltaZo
                         #region bmp로 변환
                         StringBuilder sbShpIn = new StringBuilder();
                         sbShpIn.Append(PCDevicePath + PDAItem);
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         StringBuilder sbShpOut = new StringBuilder();
-                        sbShpOut.Append(PCDevicePath + ShpTime[0] + ".kvr");
+                        sbShpOut.Append(PCDevicePath + ShpName[0] + ".kvr");
 
 
                         #region 좌표 입력 팝업 생성
-                        CoordinateSet the4thdlg = new CoordinateSet();
-                        the4thdlg.ShowDialog();
-                        the4thdlg.Dispose();
-                        if (!the4thdlg.CheckCoor)
+                        CoordinateSet dlg = new CoordinateSet();
+                        dlg.ShowDialog();
+                        dlg.Dispose();
+                        if (!dlg.CheckCoor)
                         {
                             return;
                         }
-                        double lxs = the4thdlg.LX;
-                        double lys = the4thdlg.LY;
-                        double rxs = the4thdlg.RX;
-                        double rys = the4thdlg.RY;
                         #endregion
                         try
                         {
-                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, lxs, lys, rxs, rys))
+                            if (!this.ND.ConvertTifToKvr2(sbShpIn, sbShpOut, dlg.LX, dlg.LY, dlg.RX, dlg.RY))
                                 throw new IOException();
                         }
                         catch
@@ -1206,8 +1181,8 @@ namespace JaltaZo
                             catch
                             {
                             }
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".kvr");
-                            PDAUploadFile.Add(PCDevicePath + ShpTime[0] + ".kvr");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".kvr");
+                            PDAUploadFile.Add(PCDevicePath + ShpName[0] + ".kvr");
                         }
                         catch
                         {
@@ -1216,7 +1191,7 @@ namespace JaltaZo
                         }
                         #endregion
                     }
-                    else if (ShpName[1].IndexOf(".kvr") > -1 || ShpName[1].IndexOf(".KVR") > -1)
+                    else if (FileChange[1].IndexOf(".kvr") > -1 || FileChange[1].IndexOf(".KVR") > -1)
                     {
                         try
                         {
@@ -1225,7 +1200,7 @@ namespace JaltaZo
                         catch
                         {
                         }
-                        string[] ShpTime = ShpName[1].Split('.');
+                        string[] ShpName = FileChange[1].Split('.');
                         #region kvr업로드
                         try
                         {
@@ -1236,7 +1211,7 @@ namespace JaltaZo
                             catch
                             {
                             }
-                            rapi.CopyFileToDevice(PCDevicePath + ShpTime[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpTime[0] + ".kvr");
+                            rapi.CopyFileToDevice(PCDevicePath + ShpName[0] + ".kvr", PathDevice + PDAPathDevice + @"\" + ShpName[0] + ".kvr");
                         }
                         catch
                         {
