@@ -88,10 +88,9 @@ namespace JaltaZo
                 fs.Close();
                 if (pathSet.Count > 0)
                 {
-                    int Count = pathSet.Count;
                     // Integer division: 7 entries give 28 each (196 in total). More than 200
                     // entries give 0, so the bar only moves at the final jump to 250.
-                    count = 200 / Count;
+                    count = 200 / pathSet.Count;
                 }
 
                 for (int i = 0; i < pathSet.Count; i++)
@@ -133,11 +132,11 @@ namespace JaltaZo
                                 // Split('.')[0] keeps the text before the first dot, so
                                 // "a.b_point.shp" becomes "a". The companion names are then built
                                 // from "a".
-                                string[] twoShpName = shpPathSet[1].Split('.');
+                                string[] ShpName = shpPathSet[1].Split('.');
                                 // If this or the next copy fails, the catch skips the progress
                                 // step and the layer stays out of the KML.
-                                this.rapi.CopyFileFromDevice(RealPCPath + twoShpName[0] + ".shx", shpPathSet[0] + "\\" + twoShpName[0] + ".shx");
-                                this.rapi.CopyFileFromDevice(RealPCPath + twoShpName[0] + ".dbf", shpPathSet[0] + "\\" + twoShpName[0] + ".dbf");
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".shx", shpPathSet[0] + "\\" + ShpName[0] + ".shx");
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".dbf", shpPathSet[0] + "\\" + ShpName[0] + ".dbf");
                                 // Only the .shp is listed for the KML. Its .shx/.dbf are copied
                                 // next to it, which the converter relies on.
                                 ShpFileList.Add(RealPCPath + shpPathSet[1]);
@@ -162,16 +161,16 @@ namespace JaltaZo
                                 // is in each conversion branch in this class.
                                 this.ND.ConvertOpenProcess2();
                                 this.rapi.CopyFileFromDevice(RealPCPath + shpPathSet[1], pathSet[i]);
-                                string[] shpMyName = shpPathSet[1].Split('.');
-                                this.rapi.CopyFileFromDevice(RealPCPath + shpMyName[0] + ".KDB", shpPathSet[0] + "\\" + shpMyName[0] + ".KDB");
-                                this.rapi.CopyFileFromDevice(RealPCPath + shpMyName[0] + ".KPI", shpPathSet[0] + "\\" + shpMyName[0] + ".KPI");
+                                string[] ShpName = shpPathSet[1].Split('.');
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".KDB", shpPathSet[0] + "\\" + ShpName[0] + ".KDB");
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".KPI", shpPathSet[0] + "\\" + ShpName[0] + ".KPI");
                                 // The short pause lets the copied files settle on disk before the
                                 // native converter reads them.
                                 System.Threading.Thread.Sleep(100);
                                 StringBuilder InputGSF = new StringBuilder();
                                 InputGSF.Append(RealPCPath + shpPathSet[1]);
                                 StringBuilder OutputShp = new StringBuilder();
-                                OutputShp.Append(RealPCPath + shpMyName[0] + ".shp");
+                                OutputShp.Append(RealPCPath + ShpName[0] + ".shp");
                                 // Both branches make the same call, so CheckDevice does not change
                                 // the result here. A failed conversion ends the download.
                                 if (!CheckDevice)
@@ -228,7 +227,7 @@ namespace JaltaZo
             }
 
             // Fills the bar to its maximum of 250 whatever the per-entry steps added up to.
-            this.progressBar1.Value = 250;
+            this.progressBar1.Value = this.progressBar1.Maximum;
             System.Threading.Thread.Sleep(100);
             try
             {
@@ -330,8 +329,7 @@ namespace JaltaZo
                 fs.Close();
                 if (pathSet.Count > 0)
                 {
-                    int Count = pathSet.Count;
-                    count = 200 / Count;
+                    count = 200 / pathSet.Count;
                 }
 
                 for (int i = 0; i < pathSet.Count; i++)
@@ -368,23 +366,23 @@ namespace JaltaZo
                                 // The source shapefile is listed for deletion, so only the .dxf
                                 // stays in the project folder.
                                 DeleteFile.Add(RealPCPath + shpPathSet[1]);
-                                string[] twoShpName = shpPathSet[1].Split('.');
-                                this.rapi.CopyFileFromDevice(RealPCPath + twoShpName[0] + ".shx", shpPathSet[0] + "\\"
-                                    + twoShpName[0] + ".shx");
-                                DeleteFile.Add(RealPCPath + twoShpName[0] + ".shx");
-                                this.rapi.CopyFileFromDevice(RealPCPath + twoShpName[0] + ".dbf", shpPathSet[0] + "\\"
-                                    + twoShpName[0] + ".dbf");
-                                DeleteFile.Add(RealPCPath + twoShpName[0] + ".dbf");
+                                string[] ShpName = shpPathSet[1].Split('.');
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".shx", shpPathSet[0] + "\\"
+                                    + ShpName[0] + ".shx");
+                                DeleteFile.Add(RealPCPath + ShpName[0] + ".shx");
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".dbf", shpPathSet[0] + "\\"
+                                    + ShpName[0] + ".dbf");
+                                DeleteFile.Add(RealPCPath + ShpName[0] + ".dbf");
                                 System.Threading.Thread.Sleep(100);
                                 StringBuilder sbShpOut = new StringBuilder();
-                                sbShpOut.Append(RealPCPath + twoShpName[0] + ".dxf");
+                                sbShpOut.Append(RealPCPath + ShpName[0] + ".dxf");
                                 StringBuilder sbShpIn = new StringBuilder();
-                                sbShpIn.Append(RealPCPath + twoShpName[0] + ".shp");
+                                sbShpIn.Append(RealPCPath + ShpName[0] + ".shp");
 
                                 //필드명 최대 길이
                                 StringBuilder sbFields = new StringBuilder(65535);
-                                //닫힌 다각형 정보
-                                int nShpClose = -1;
+                                //필드 갯수
+                                int nFieldCount = -1;
                                 #region 필드 리스트 가져오기
                                 //필드명 리스트 가져오기
                                 try
@@ -392,13 +390,13 @@ namespace JaltaZo
                                     if (!CheckDevice)
                                     {
                                         // Fills sbFields with the field names separated by '|'. It
-                                        // also returns whether the polygons are closed, but that
+                                        // also returns their number in nFieldCount, but that
                                         // value is not used further.
-                                        this.ND.ListShpFieldName2(sbShpIn, sbFields, ref nShpClose);
+                                        this.ND.ListShpFieldName2(sbShpIn, sbFields, ref nFieldCount);
                                     }
                                     else
                                     {
-                                        this.ND.ListShpFieldName2(sbShpIn, sbFields, ref nShpClose);
+                                        this.ND.ListShpFieldName2(sbShpIn, sbFields, ref nFieldCount);
                                     }
                                 }
                                 catch
@@ -425,7 +423,7 @@ namespace JaltaZo
                                 //필드명을 "|"를 기준으로 문자열 배열로 변환
 
                                 List<string> list_FieldNames = new List<string>();
-                                string str_FieldNames = System.Convert.ToString(sbFields);
+                                string str_FieldNames = sbFields.ToString();
                                 // Example: "ID|NAME|MEMO" gives three choices in the dialog.
                                 string[] arr_FieldsNames = str_FieldNames.Split('|');
                                 for (int j = 0; j < arr_FieldsNames.Length; j++)
@@ -520,24 +518,24 @@ namespace JaltaZo
                                 this.ND.ConvertOpenProcess2();
                                 this.rapi.CopyFileFromDevice(RealPCPath + shpPathSet[1], pathSet[i]);
                                 DeleteFile.Add(RealPCPath + shpPathSet[1]);
-                                string[] shpMyName = shpPathSet[1].Split('.');
-                                this.rapi.CopyFileFromDevice(RealPCPath + shpMyName[0] + ".KDB", shpPathSet[0] + "\\" + shpMyName[0] + ".KDB");
-                                DeleteFile.Add(RealPCPath + shpMyName[0] + ".KDB");
-                                this.rapi.CopyFileFromDevice(RealPCPath + shpMyName[0] + ".KPI", shpPathSet[0] + "\\" + shpMyName[0] + ".KPI");
-                                DeleteFile.Add(RealPCPath + shpMyName[0] + ".KPI");
+                                string[] ShpName = shpPathSet[1].Split('.');
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".KDB", shpPathSet[0] + "\\" + ShpName[0] + ".KDB");
+                                DeleteFile.Add(RealPCPath + ShpName[0] + ".KDB");
+                                this.rapi.CopyFileFromDevice(RealPCPath + ShpName[0] + ".KPI", shpPathSet[0] + "\\" + ShpName[0] + ".KPI");
+                                DeleteFile.Add(RealPCPath + ShpName[0] + ".KPI");
                                 System.Threading.Thread.Sleep(100);
-                                StringBuilder sbShpOut = new StringBuilder();
+                                StringBuilder sbGsfIn = new StringBuilder();
                                 // The .gsf that was just copied to the PC is the conversion input,
                                 // and the .dxf beside it is the output.
-                                sbShpOut.Append(RealPCPath + shpMyName[0] + ".gsf");
-                                StringBuilder shata = new StringBuilder();
-                                shata.Append(RealPCPath + shpMyName[0] + ".dxf");
+                                sbGsfIn.Append(RealPCPath + ShpName[0] + ".gsf");
+                                StringBuilder sbDxfOut = new StringBuilder();
+                                sbDxfOut.Append(RealPCPath + ShpName[0] + ".dxf");
 
                                 //필드명 최대 길이
                                 StringBuilder sbFields = new StringBuilder(65535);
 
-                                //닫힌 다각형 정보
-                                int nShpClose = -1;
+                                //필드 갯수
+                                int nFieldCount = -1;
 
                                 #region DXF데이터 변환 인자 필드명 셋팅
                                 //필드명 리스트 가져오기
@@ -547,11 +545,11 @@ namespace JaltaZo
                                     {
                                         // This reads the field list from the .gsf/.KDB/.KPI set
                                         // instead of a shapefile.
-                                        this.ND.ListKspFieldName2(sbShpOut, sbFields, ref nShpClose);
+                                        this.ND.ListKspFieldName2(sbGsfIn, sbFields, ref nFieldCount);
                                     }
                                     else
                                     {
-                                        this.ND.ListKspFieldName2(sbShpOut, sbFields, ref nShpClose);
+                                        this.ND.ListKspFieldName2(sbGsfIn, sbFields, ref nFieldCount);
                                     }
                                 }
                                 catch
@@ -573,7 +571,7 @@ namespace JaltaZo
 
                                 //필드명을 "|"를 기준으로 문자열 배열로 변환
                                 List<string> list_FieldNames = new List<string>();
-                                string str_FieldNames = System.Convert.ToString(sbFields);
+                                string str_FieldNames = sbFields.ToString();
                                 string[] arr_FieldsNames = str_FieldNames.Split('|');
                                 for (int j = 0; j < arr_FieldsNames.Length; j++)
                                 {
@@ -615,7 +613,7 @@ namespace JaltaZo
                                 {
                                     try
                                     {
-                                        if (!this.ND.ConvertKspToDxf_MergeLabel2(sbShpOut, shata, strArrayFields, strArrayFields.GetLength(0), convertHeight))
+                                        if (!this.ND.ConvertKspToDxf_MergeLabel2(sbGsfIn, sbDxfOut, strArrayFields, strArrayFields.GetLength(0), convertHeight))
                                             throw new IOException();
                                     }
                                     catch
@@ -629,7 +627,7 @@ namespace JaltaZo
                                     try
                                     {
 
-                                        if (!this.ND.ConvertKspToDxf_MergeLabel2(sbShpOut, shata, strArrayFields, strArrayFields.GetLength(0), convertHeight))
+                                        if (!this.ND.ConvertKspToDxf_MergeLabel2(sbGsfIn, sbDxfOut, strArrayFields, strArrayFields.GetLength(0), convertHeight))
                                             throw new IOException();
                                     }
                                     catch
@@ -661,7 +659,7 @@ namespace JaltaZo
 
                 }
             }
-            this.progressBar1.Value = 250;
+            this.progressBar1.Value = this.progressBar1.Maximum;
             System.Threading.Thread.Sleep(100);
             MessageBox.Show("     다운로드 완료   ");
             this.progressBar1.Hide();
