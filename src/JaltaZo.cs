@@ -38,11 +38,11 @@ namespace JaltaZo
         /// True while the device is known to be gone. The next detection of the device then
         /// triggers a reconnect.
         /// </summary>
-        private bool Check_D = false;
+        private bool DeviceLost = false;
         /// <summary>
         /// Makes the disconnect message appear only once per disconnection.
         /// </summary>
-        private bool checkM = false;
+        private bool DisconnectShown = false;
 
         public string PCPath = null;
         /// <summary>
@@ -158,8 +158,7 @@ namespace JaltaZo
         {
             try
             {
-                ImgDelegate imgD = new ImgDelegate(this.progressP);
-                this.Invoke(imgD);
+                this.Invoke(new ImgDelegate(this.progressP));
             }
             catch
             {
@@ -169,8 +168,7 @@ namespace JaltaZo
         {
             try
             {
-                DeviceDelegate imgD = new DeviceDelegate(this.CheckDeviceconnect);
-                this.Invoke(imgD);
+                this.Invoke(new DeviceDelegate(this.CheckDeviceconnect));
             }
             catch
             {
@@ -184,15 +182,13 @@ namespace JaltaZo
         /// </summary>
         private void CheckDeviceconnect()
         {
-            bool checkDevice = this.rapi.DevicePresent;
-            if (!checkDevice)
+            if (!this.rapi.DevicePresent)
             {
-                // checkM is false only for the first tick after a disconnect, so the message is
-                // shown once.
-                checkDevice = this.checkM;
-                if (!checkDevice)
+                // DisconnectShown is false only for the first tick after a disconnect, so the
+                // message is shown once.
+                if (!this.DisconnectShown)
                 {
-                    checkM = true;
+                    DisconnectShown = true;
                     try
                     {
                         this.PDAList.Items.Clear();
@@ -205,9 +201,9 @@ namespace JaltaZo
 
                 try
                 {
-                    checkM = true;
+                    DisconnectShown = true;
 
-                    Check_D = true;
+                    DeviceLost = true;
                     MapView.Enabled = false;
                     Refresh.Enabled = false;
                     DeleteProject.Enabled = false;
@@ -223,12 +219,11 @@ namespace JaltaZo
             }
             else
             {
-                // Check_D is true only after a disconnect, so a device that stays connected does
+                // DeviceLost is true only after a disconnect, so a device that stays connected does
                 // nothing here.
-                checkDevice = Check_D;
-                if (checkDevice)
+                if (DeviceLost)
                 {
-                    Check_D = false;
+                    DeviceLost = false;
 
                     // The pause gives the device time to become reachable before the connection is
                     // recreated.
@@ -262,7 +257,7 @@ namespace JaltaZo
                     }
 
                     MessageBox.Show("장비가 연결 되었습니다.");
-                    checkM = false;
+                    DisconnectShown = false;
                 }
             }
 
@@ -286,12 +281,10 @@ namespace JaltaZo
             {
                 foreach (FileInformation fi in fileList)
                 {
-                    string Name = fi.FileName;
-
                     // Split('.')[0] keeps the text before the first dot, so "a.b.gsp" is listed as
                     // "a".
-                    string[] allpath = fi.FileName.Split('.');
-                    GspList.Add(allpath[0]);
+                    string[] name = fi.FileName.Split('.');
+                    GspList.Add(name[0]);
                 }
             }
             catch
@@ -321,7 +314,6 @@ namespace JaltaZo
             {
             }
             string TypeD = null;
-            string pdapath = @"\ProgramFiles\\dalneRex3";
             OpenNETCF.Desktop.Communication.FileList fileList = this.rapi.EnumFiles(
                 @"\Program Files\\dalneRex3\\verinfo.dat");
             try
@@ -338,10 +330,9 @@ namespace JaltaZo
                 while (r.Peek() > -1)
                 {
                     string s = r.ReadLine();
-                    String[] OneNTwo = s.Split(';');
                     // Only the last line counts: its text before the first ';' is taken as the
                     // model name.
-                    TypeD = OneNTwo[0];
+                    TypeD = s.Split(';')[0];
                 }
 
                 r.Close();
@@ -526,23 +517,17 @@ namespace JaltaZo
         /// </summary>
         private void PathDlg_Click(object sender, System.EventArgs e)
         {
-            bool check = false;
             FolderBrowserDialog pathfile = new FolderBrowserDialog();
             if (pathfile.ShowDialog() == DialogResult.OK)
             {
                 this.PCPath = pathfile.SelectedPath;
                 FilePath.Text = pathfile.SelectedPath;
-                check = true;
             }
             else//취소를 할때
             {
-                check = false;
                 return;
             }
-            if (check)
-            {
-                PCListRefresh(this.PCPath);
-            }
+            PCListRefresh(this.PCPath);
         }
         #endregion
 
@@ -565,10 +550,8 @@ namespace JaltaZo
                 {
                     foreach (FileInformation fi in fileList)
                     {
-                        string Name = fi.FileName;
-
-                        string[] allpath = fi.FileName.Split('.');
-                        ListItems.Add(allpath[0]);
+                        string[] name = fi.FileName.Split('.');
+                        ListItems.Add(name[0]);
                     }
                 }
                 catch
@@ -591,16 +574,14 @@ namespace JaltaZo
                     // DeviceSave is called again here, so a storage card added since startup is
                     // picked up in this listing, and PathDevice follows it for the uploads and the
                     // drawing deletion.
-                    string DeiceSave = DeviceSave();
-                    this.PathDevice = DeiceSave;
-                    string pdapath = DeiceSave;
-                    OpenNETCF.Desktop.Communication.FileList fileList = this.rapi.EnumFiles(pdapath + "*.*");
+                    this.PathDevice = DeviceSave();
+                    OpenNETCF.Desktop.Communication.FileList fileList = this.rapi.EnumFiles(this.PathDevice + "*.*");
                     foreach (FileInformation fi in fileList)
                     {
                         string filename = fi.FileName;
-                        // 16 is the directory attribute bit. A folder may carry other bits
-                        // as well, such as the archive bit.
-                        if ((fi.FileAttributes & 16) == 16)
+                        // A folder may carry other attribute bits as well, such as the
+                        // archive bit.
+                        if ((fi.FileAttributes & (int)FileAttributes.Directory) != 0)
                         {
                             this.PDAList.Items.Add(filename);
                         }
@@ -629,13 +610,11 @@ namespace JaltaZo
                 this.PCList.Items.Clear();
                 if (Directory.Exists(Paths) == true)
                 {
-                    String[] arrayShpPath = Directory.GetDirectories(Paths);
+                    String[] arrayPath = Directory.GetDirectories(Paths);
 
-                    for (int i = 0; i < arrayShpPath.Length; i++)
+                    for (int i = 0; i < arrayPath.Length; i++)
                     {
-                        string one = arrayShpPath[i];
-                        string[] two = GetFileDirAndName(one);
-                        PCList.Items.Add(two[1]);
+                        PCList.Items.Add(GetFileDirAndName(arrayPath[i])[1]);
                     }
                 }
                 #endregion
@@ -646,43 +625,42 @@ namespace JaltaZo
                 this.PCList.Items.Clear();
                 if (Directory.Exists(Paths) == true)
                 {
-                    String[] arrayShpPath = Directory.GetFiles(Paths);
+                    String[] arrayPath = Directory.GetFiles(Paths);
 
-                    for (int i = 0; i < arrayShpPath.Length; i++)
+                    for (int i = 0; i < arrayPath.Length; i++)
                     {
-                        string one = arrayShpPath[i];
-                        string[] two = GetFileDirAndName(one);
-                        if (GetFileExt(two[1]) == "SHP")
+                        string name = GetFileDirAndName(arrayPath[i])[1];
+                        if (GetFileExt(name) == "SHP")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "DXF")
+                        else if (GetFileExt(name) == "DXF")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "JPG")
+                        else if (GetFileExt(name) == "JPG")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "PNG")
+                        else if (GetFileExt(name) == "PNG")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "BMP")
+                        else if (GetFileExt(name) == "BMP")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "TIF")
+                        else if (GetFileExt(name) == "TIF")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "KVR")
+                        else if (GetFileExt(name) == "KVR")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
-                        else if (GetFileExt(two[1]) == "GSF")
+                        else if (GetFileExt(name) == "GSF")
                         {
-                            PCList.Items.Add(two[1]);
+                            PCList.Items.Add(name);
                         }
 
 
@@ -793,7 +771,6 @@ namespace JaltaZo
                     {
                         List<string> delepath = new List<string>();
                         bool copyError = false;
-                        string PPath = @"\My Documents\\My Project";
                         #region
                         #region gsp파일 안에 있는 파일 리스팅 후 삭제
                         try
@@ -836,38 +813,32 @@ namespace JaltaZo
                                 }
                                 else
                                 {
-                                    string[] ad = GetFileDirAndName(s);
-                                    if (ad[1].IndexOf("_polyline") > -1 || ad[1].IndexOf("_polygon") > -1)
+                                    string[] shpPathSet = GetFileDirAndName(s);
+                                    if (shpPathSet[1].IndexOf("_polyline") > -1 || shpPathSet[1].IndexOf("_polygon") > -1)
                                     {
-                                        string[] name = ad[1].Split('.');
+                                        string[] name = shpPathSet[1].Split('.');
                                         // A name without a dot is not a shapefile and is skipped.
                                         if (name.Length > 1 && (name[1] == "shp" || name[1] == "SHP"))
                                         {
                                             // The separator written here is "//" rather than '\'.
                                             // The device path is passed to DeleteDeviceFile as it
                                             // is.
-                                            string dd = ad[0] + "//" + name[0] + ".shp";
-                                            delepath.Add(dd);
-                                            dd = ad[0] + "//" + name[0] + ".shx";
-                                            delepath.Add(dd);
-                                            dd = ad[0] + "//" + name[0] + ".dbf";
-                                            delepath.Add(dd);
+                                            delepath.Add(shpPathSet[0] + "//" + name[0] + ".shp");
+                                            delepath.Add(shpPathSet[0] + "//" + name[0] + ".shx");
+                                            delepath.Add(shpPathSet[0] + "//" + name[0] + ".dbf");
                                         }
 
                                     }
                                     // Names containing "point(Quick)" are deleted too, although
                                     // the download paths ignore them.
-                                    if (ad[1].IndexOf("point(Quick)") > -1 || ad[1].IndexOf("_point") > -1)
+                                    if (shpPathSet[1].IndexOf("point(Quick)") > -1 || shpPathSet[1].IndexOf("_point") > -1)
                                     {
-                                        string[] name = ad[1].Split('.');
+                                        string[] name = shpPathSet[1].Split('.');
                                         if (name.Length > 1 && (name[1] == "shp" || name[1] == "SHP"))
                                         {
-                                            string dd = ad[0] + "//" + name[0] + ".shp";
-                                            delepath.Add(dd);
-                                            dd = ad[0] + "//" + name[0] + ".shx";
-                                            delepath.Add(dd);
-                                            dd = ad[0] + "//" + name[0] + ".dbf";
-                                            delepath.Add(dd);
+                                            delepath.Add(shpPathSet[0] + "//" + name[0] + ".shp");
+                                            delepath.Add(shpPathSet[0] + "//" + name[0] + ".shx");
+                                            delepath.Add(shpPathSet[0] + "//" + name[0] + ".dbf");
                                         }
                                     }
 
@@ -951,7 +922,6 @@ namespace JaltaZo
                         {
                             foreach (FileInformation fi in child)
                             {
-                                string name = fi.FileName;
                                 //리스팅되는 상세경로를 삭제
                                 try
                                 {
@@ -969,9 +939,8 @@ namespace JaltaZo
                         }
                         try
                         {
-                            string psth = PathDevice + DSelect;
                             //현재 상세경로를 삭제함
-                            rapi.RemoveDeviceDirectory(psth);
+                            rapi.RemoveDeviceDirectory(PathDevice + DSelect);
                         }
                         catch
                         {
@@ -1031,11 +1000,9 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
                                 String[] arrayPath = Directory.GetFiles(PCPath);
                                 for (int i = 0; i < arrayPath.Length; i++)
                                 {
-                                    string one = arrayPath[i];
-
                                     try
                                     {
-                                        System.IO.File.Delete(one);
+                                        System.IO.File.Delete(arrayPath[i]);
                                     }
                                     catch
                                     {
@@ -1113,8 +1080,7 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
         {
             try
             {
-                SHPDelegate imgD = new SHPDelegate(this.SendToPC_SHP);
-                this.Invoke(imgD);
+                this.Invoke(new SHPDelegate(this.SendToPC_SHP));
             }
             catch
             {
@@ -1125,8 +1091,7 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
         {
             try
             {
-                DXFDelegate imgD = new DXFDelegate(this.SendToPC_DXF);
-                this.Invoke(imgD);
+                this.Invoke(new DXFDelegate(this.SendToPC_DXF));
             }
             catch
             {
@@ -1184,13 +1149,13 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
             for (int i = 0; i < arrayShpPath.Length; i++)
             {
                 //필드명 리스트 가져오기
-                StringBuilder sbShpFiledDate = new StringBuilder(65535);
+                StringBuilder sbFields = new StringBuilder(65535);
                 StringBuilder sbShpIn = new StringBuilder();
-                int nShpClose = -1;
+                int nFieldCount = -1;
                 sbShpIn.Append(arrayShpPath[i]);
                 // The field list read here is not used afterwards. The field roles below are
                 // fixed.
-                OD.ListShpFieldName1(sbShpIn, sbShpFiledDate, ref nShpClose);
+                OD.ListShpFieldName1(sbShpIn, sbFields, ref nFieldCount);
 
                 FileDateData[i] = "TIME";
                 StyleName[i] = "STYLE";
@@ -1204,7 +1169,7 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
 
             try
             {
-                bool check = OD.ConvertShpToKml1(arrayShpPath, FileDateData, StyleName, nCount, PathImg, nPolyLine,
+                OD.ConvertShpToKml1(arrayShpPath, FileDateData, StyleName, nCount, PathImg, nPolyLine,
                 KMLPathName, TextFieldNames, ValueFieldNames, ImageFieldNames, DateFieldNames, TableFields);
             }
             catch
@@ -1246,8 +1211,7 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
         {
             try
             {
-                UploadDelegate imgD = new UploadDelegate(this.SendToPDA_GSF);
-                this.Invoke(imgD);
+                this.Invoke(new UploadDelegate(this.SendToPDA_GSF));
                 // An upload that stops early returns here with the transfer panel still shown.
                 this.Invoke(new ImgDelegate(this.progressPanel1.Hide));
             }
