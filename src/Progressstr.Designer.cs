@@ -8,9 +8,6 @@ namespace JaltaZo
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Threading.Thread th;
-        private float aa;
-        private float bb;
-        private string cc;
 
         /// <summary> 
         /// 사용 중인 모든 리소스를 정리합니다.

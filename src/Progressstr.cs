@@ -10,7 +10,6 @@ namespace JaltaZo
         /// progress 이벤트
         /// </summary>
         bool startS = false;
-        private int i = 0;
         public bool CheckStop = false;
         public Progressstr(bool start)
         {
@@ -31,8 +30,8 @@ namespace JaltaZo
             this.progressBar1.Minimum = 0;
             th = new Thread(new ThreadStart(invoke_Progress));
             th.Start();
-            // This runs before AA starts. AA is marshalled onto this UI thread, so it cannot run
-            // until this handler returns.
+            // This runs before CycleProgress starts. CycleProgress is marshalled onto this UI thread,
+            // so it cannot run until this handler returns.
             CheckStop = true;
         }
 
@@ -43,10 +42,9 @@ namespace JaltaZo
         {
             try
             {
-                ProDelegate dd = new ProDelegate (AA);
-                // Invoke runs AA on the UI thread, and this worker stays blocked until AA returns.
-                // Exceptions are dropped so the worker ends without surfacing them.
-                this.Invoke(dd);
+                // Invoke runs CycleProgress on the UI thread, and this worker stays blocked until it
+                // returns. Exceptions are dropped so the worker ends without surfacing them.
+                this.Invoke(new ProDelegate(CycleProgress));
             }
             catch
             {
@@ -61,8 +59,8 @@ namespace JaltaZo
         /// </summary>
         public void End()
         {
-            // Clearing CheckStop makes AA return the next time the bar reaches 700. That can take
-            // up to 7 ticks, about 0.7 s.
+            // Clearing CheckStop makes CycleProgress return the next time the bar reaches 700. That
+            // can take up to 7 ticks, about 0.7 s.
             this.startS = false;
             this.CheckStop = false;
             if (th != null)
@@ -72,14 +70,14 @@ namespace JaltaZo
             this.Close();
         }
         private delegate void ProDelegate();
-        public void AA()
+        public void CycleProgress()
         {
             
             while( true )
             {
                 if ( this.progressBar1.Value == this.progressBar1.Maximum )
                 {
-                    this.progressBar1.Value = 700;
+                    this.progressBar1.Value = this.progressBar1.Maximum;
                     if (!CheckStop)
                     {
                         return ;
@@ -88,8 +86,8 @@ namespace JaltaZo
                 }
 
                 this.progressBar1.Increment(100);
-                // AA runs on the UI thread, so this pump is the only thing that lets the form
-                // repaint and process events while it loops.
+                // CycleProgress runs on the UI thread, so this pump is the only thing that lets the
+                // form repaint and process events while it loops.
                 Application.DoEvents();
                 Thread.Sleep(100);
             }
@@ -113,8 +111,8 @@ namespace JaltaZo
         /// <param name="e"></param>
         private void Progress_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Also covers closes that do not go through End: AA runs on the UI thread, so aborting
-            // th cannot stop it, and clearing CheckStop lets it return at the next full bar.
+            // Also covers closes that do not go through End: CycleProgress runs on the UI thread, so
+            // aborting th cannot stop it, and clearing CheckStop lets it return at the next full bar.
             this.CheckStop = false;
             if (th != null)
             {
