@@ -87,7 +87,6 @@ public class CRapi
     /// </summary>
     public void PDAProjectList()
     {
-        string strProjectRoot = @"\My Documents\\My Project";
 
 
     }
@@ -122,7 +121,6 @@ public class CRapi
         hr = CeRapiInitEx(ref RapiInit);
         if (SUCCEEDED(hr))
         {
-            dwTime = 0;
             bUninit = true;
             // Waits at most 5000 ms for the device to answer. WAIT_OBJECT_0 means the event fired
             // and hrRapiInit holds the real connection result.
@@ -168,9 +166,7 @@ public class CRapi
     /// <returns></returns>
     public bool CeRunApplication(string AppName)
     {
-        bool bResult = true;
-        bResult = CeRunApplication(AppName, null);
-        return bResult;
+        return CeRunApplication(AppName, null);
 
     }
     /// <summary>
@@ -244,7 +240,7 @@ public class CRapi
                 {
                     // A read of 0 bytes marks the end of the local file. Shorter reads are still
                     // written, using only bytesRead bytes.
-                    bytesRead = streamReader.Read(data, 0 ,1024);
+                    bytesRead = streamReader.Read(data, 0 ,data.Length);
                     if (bytesRead == 0)
                         EndOfFile = true;
                     else

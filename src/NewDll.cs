@@ -165,8 +165,7 @@ namespace JaltaZo
             // is thrown or logged on this side. With no CharSet given, both paths reach the native
             // code as ANSI strings, so path characters outside the system code page may not
             // survive.
-            bool flag = NewDll.ConvertShpToKsp(pShpFilePath, pKspFilePath, blockLayerCount);
-            return flag;
+            return NewDll.ConvertShpToKsp(pShpFilePath, pKspFilePath, blockLayerCount);
         }
 
         /// <summary>
@@ -179,8 +178,7 @@ namespace JaltaZo
         {
             // blockLayerCount is handed to the native side unchanged, as a 32-bit int; no range is
             // checked here.
-            bool flag = NewDll.ConvertDxfToKsp(pDxfFilePath, pKspFilePath, blockLayerCount);
-            return flag;
+            return NewDll.ConvertDxfToKsp(pDxfFilePath, pKspFilePath, blockLayerCount);
         }
         
         /// <summary>
@@ -197,8 +195,7 @@ namespace JaltaZo
             // pszLabelFiled is marshalled as an array of ANSI string pointers, and the native side
             // learns its length only from nFieldCount. Keep nFieldCount no larger than the array
             // length, e.g. {"NAME", "CODE"} goes with 2. fLabelHeight travels as a 4-byte float.
-            bool flag = NewDll.ConvertShpToDxf_MergeLabel(ShpLayerName, outDxfLayerPathName, pszLabelFiled, nFieldCount, fLabelHeight);
-            return flag;
+            return NewDll.ConvertShpToDxf_MergeLabel(ShpLayerName, outDxfLayerPathName, pszLabelFiled, nFieldCount, fLabelHeight);
         }
 
 
@@ -212,8 +209,7 @@ namespace JaltaZo
         {
             // geoType is passed through as a plain int; its allowed values are defined only by the
             // native library.
-            bool flag = NewDll.ConvertDxfToShp(dxfLayerName, outshpLayerPathName, geoType);
-            return flag;
+            return NewDll.ConvertDxfToShp(dxfLayerName, outshpLayerPathName, geoType);
         }
 
         /// <summary>
@@ -229,8 +225,7 @@ namespace JaltaZo
         {
             // Same contract as ConvertShpToDxf_MergeLabel2: nFieldCount must match the number of
             // names in pszLabelFiled, because the native side cannot see the array's size.
-            bool flag = NewDll.ConvertKspToDxf_MergeLabel(pKspFilePath, pDxfFilePath, pszLabelFiled, nFieldCount, fLabelHeight);
-            return flag;
+            return NewDll.ConvertKspToDxf_MergeLabel(pKspFilePath, pDxfFilePath, pszLabelFiled, nFieldCount, fLabelHeight);
         }
 
         /// <summary>
@@ -243,8 +238,7 @@ namespace JaltaZo
         {
             // Both paths are only read by the native side here. The bool result is marshalled as a
             // 4-byte Win32 BOOL by default.
-            bool flag = NewDll.ConvertKspToShp(pKspFilePath, pShpFilePath);
-            return flag;
+            return NewDll.ConvertKspToShp(pKspFilePath, pShpFilePath);
         }
 
         /// <summary>
@@ -260,8 +254,7 @@ namespace JaltaZo
             // native side writes the field names into it, and nFieldCount is written back through
             // ref. Give the builder enough Capacity before the call, because the native side can
             // only write into the space it receives.
-            bool flag = NewDll.ListShpFieldName(pShpLayerName, pszLabelFiled, ref nFieldCount);
-            return flag;
+            return NewDll.ListShpFieldName(pShpLayerName, pszLabelFiled, ref nFieldCount);
         }
 
         /// <summary>
@@ -275,8 +268,7 @@ namespace JaltaZo
         {
             // Same buffer rule as ListShpFieldName2: set pszLabelFiled's Capacity large enough for
             // every field name, and read nFieldCount only after the call returns.
-            bool flag = NewDll.ListKspFieldName(pKspLayerName, pszLabelFiled, ref nFieldCount);
-            return flag;
+            return NewDll.ListKspFieldName(pKspLayerName, pszLabelFiled, ref nFieldCount);
         }
 
         /// <summary>
@@ -302,8 +294,7 @@ namespace JaltaZo
             // nStyleCount does the same for pszStyle. Each count must not exceed its array's
             // length, e.g. three layer paths and two styles mean nShpLayerCount 3 and nStyleCount
             // 2. outKmlLayerPath is a StringBuilder and so is marshalled in/out.
-            bool flag = NewDll.ConvertShpToKml(pszShpLayerPath, pszTimeFiledName, pszStyleFiledName, nShpLayerCount, pszStyle, nStyleCount, outKmlLayerPath, pszLabelFieldNames1, pszLabelFieldNames2, pszLabelFieldNames3, pszLabelFieldNames4, pszLabelCaptions);
-            return flag;
+            return NewDll.ConvertShpToKml(pszShpLayerPath, pszTimeFiledName, pszStyleFiledName, nShpLayerCount, pszStyle, nStyleCount, outKmlLayerPath, pszLabelFieldNames1, pszLabelFieldNames2, pszLabelFieldNames3, pszLabelFieldNames4, pszLabelCaptions);
         }
 
         /// <summary>
@@ -320,8 +311,7 @@ namespace JaltaZo
         {
             // left, top, right and bottom are passed as 8-byte doubles in this order. No check of
             // their relative sizes is made here.
-            bool flag = NewDll.ConvertTifToKvr(pTifFilePath, pKvrFilePath, left, top, right, bottom);
-            return flag;
+            return NewDll.ConvertTifToKvr(pTifFilePath, pKvrFilePath, left, top, right, bottom);
         }
 
 
@@ -335,8 +325,7 @@ namespace JaltaZo
         public bool ConvertTifToKvr2(StringBuilder pTifFilePath, StringBuilder pKvrFilePath)
         {
             // This overload passes only the two paths and has no extra options.
-            bool flag = NewDll.ConvertTifToKvr(pTifFilePath, pKvrFilePath);
-            return flag;
+            return NewDll.ConvertTifToKvr(pTifFilePath, pKvrFilePath);
         }
     }
 }
